@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace TorsaVo
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class gui_tools
+    {
+    
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorsaVo
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    class neuporabna_koda
+    {
+    }
+}
