@@ -168,7 +168,7 @@ namespace TorsaVo
 
         public void funWriteFile_diagnosis_value_general(CanOpen.DiagnosisData data)
         {
-            write_file_functions.fileDataLine = write_file_functions.fileDataLine + this.diagnosis_function.unixTimeStamp(diagnosis_function.diagnosisMaster.parsed.general.timeStamp).ToString() + write_file_functions.strExcelSeparator;
+            write_file_functions.fileDataLine = write_file_functions.fileDataLine + this.diagnosis_function.unixTimeStamp(data.parsed.general.timeStamp).ToString() + write_file_functions.strExcelSeparator;
             // aliveTime is divided by 1000 to fill the "Live Time (sec)" column.
             write_file_functions.fileDataLine = write_file_functions.fileDataLine + (data.parsed.general.aliveTime / 1000).ToString() + write_file_functions.strExcelSeparator;
             write_file_functions.fileDataLine = write_file_functions.fileDataLine + module_state_function.funState_getState(data.parsed.actual.state) + write_file_functions.strExcelSeparator;
@@ -197,6 +197,19 @@ namespace TorsaVo
         #endregion
     
         #region v.1.0.1.12 voltage
+        public void funWriteFile_diagnosis_value_voltage(CanOpen.DiagnosisData data)
+        {
+            write_file_functions.fileDataLine = write_file_functions.fileDataLine + funTo_float_string_float(data.parsed.actual.voltage) + write_file_functions.strExcelSeparator;
+            write_file_functions.fileDataLine = write_file_functions.fileDataLine + funTo_float_string_float(data.parsed.actual.voltage_pack) + write_file_functions.strExcelSeparator;
+            write_file_functions.fileDataLine = write_file_functions.fileDataLine + funTo_float_string_float(data.parsed.actual.voltage_fet) + write_file_functions.strExcelSeparator;
+            write_file_functions.fileDataLine = write_file_functions.fileDataLine + funTo_float_string_float(data.parsed.actual.vref) + write_file_functions.strExcelSeparator;
+            // One value per cell, as many as the header has cell columns.
+            for (int i = 0; i < global_var.byteCellTypeVersion; i++)
+            {
+                write_file_functions.fileDataLine = write_file_functions.fileDataLine + data.parsed.actual.cell_voltage[i].ToString() + write_file_functions.strExcelSeparator;
+            }
+        }
+
         public void funWriteFile_diagnosis_name_voltage()
         {
             write_file_functions.fileDataLine = write_file_functions.fileDataLine + "Voltage ACCU (V)" + write_file_functions.strExcelSeparator;
@@ -399,6 +412,47 @@ namespace TorsaVo
             catch { }
         }
 
+
+        /// <summary>
+        /// Writes the complete diagnosis of one module to a text file named from the serial
+        /// number: the header line, then the values, in the columns of the diagnosis CSV.
+        /// </summary>
+        public void funWriteFile_diagnosis_complete_txt(byte ModuleID, CanOpen.DiagnosisData data, string fileNameSerialNumber)
+        {
+            string folder = global_var.setting_blnLogFileFolders ? global_var.setting_strFilePath_selectFolders : global_var.setting_strFilePath_savedError;
+            string Path = System.IO.Path.Combine(folder, global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + fileNameSerialNumber + "_diagnosis_ID_" + ModuleID.ToString() + "_date_" +
+                System.DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".txt");
+            try
+            {
+                using (System.IO.StreamWriter outputFile = System.IO.File.AppendText(Path))
+                {
+                    write_file_functions.fileDataLine = "";
+                    funWriteFile_diagnosis_name_time();
+                    funWriteFile_diagnosis_name_ident();
+                    funWriteFile_diagnosis_name_general();
+                    funWriteFile_diagnosis_name_current();
+                    funWriteFile_diagnosis_name_voltage();
+                    funWriteFile_diagnosis_name_temperature();
+                    funWriteFile_diagnosis_name_capacitiy();
+                    funWriteFile_diagnosis_name_lifetime();
+                    outputFile.WriteLine(write_file_functions.fileDataLine);
+
+                    funWriteFile_diagnosis_value_time(ModuleID);
+                    funWriteFile_diagnosis_vaslu_ident(data);
+                    funWriteFile_diagnosis_value_general(data);
+                    funWriteFile_diagnosis_value_current(data);
+                    funWriteFile_diagnosis_value_voltage(data);
+                    funWriteFile_diagnosis_value_temperature(data);
+                    funWriteFile_diagnosis_value_capacity(data);
+                    funWriteFile_diagnosis_value_lifetime(data);
+                    outputFile.WriteLine(write_file_functions.fileDataLine);
+                }
+            }
+            catch (Exception ex)
+            {
+                this.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_WRITE_FILE, logs_errors.LogError_WriteFile_AppDebug, 1, "funWriteFile_diagnosis_complete_txt", ex.ToString());
+            }
+        }
 
         public void funWriteFile_diagnosis_names_csv()
         {
@@ -874,12 +928,12 @@ namespace TorsaVo
             // shaped file names.
             if (global_var.setting_blnLogFileFolders)
             {
-                Path = global_var.setting_strFilePath_selectFolders + ".\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + fileNameSerialNumber + global_var.setting_strSysteNameSeparator +  "_saved_error_ID_" + ModuleID.ToString() + "_date_" +
+                Path = global_var.setting_strFilePath_selectFolders + "\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + fileNameSerialNumber + global_var.setting_strSysteNameSeparator +  "_saved_error_ID_" + ModuleID.ToString() + "_date_" +
                     System.DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".csv";
             }
             else
             {
-                Path = global_var.setting_strFilePath_savedError + ".\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + fileNameSerialNumber + "_saved_error_ID_" + ModuleID.ToString() + "_date_" +
+                Path = global_var.setting_strFilePath_savedError + "\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + fileNameSerialNumber + "_saved_error_ID_" + ModuleID.ToString() + "_date_" +
                     System.DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".csv";
             }
 
@@ -1457,7 +1511,7 @@ namespace TorsaVo
         /// </summary>
         public void funWriteFile_LOG_diagnosis_download_time()
         {
-            string strFileName = System.Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + ".\\diagnosis_time_" + module_state.numberOfBMS.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv";
+            string strFileName = System.Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\diagnosis_time_" + module_state.numberOfBMS.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv";
             write_file_functions.fileDataLine = "";
             Int32 i;
             string tmp_string_main_energy_negative="";
@@ -1561,7 +1615,7 @@ namespace TorsaVo
         /// </summary>
         public void funWriteFile_LOG_diagnosis_error(byte moduleNodeID)
         {
-            string strFileName = System.Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + ".\\diagnosis_error_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
+            string strFileName = System.Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\diagnosis_error_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
             write_file_functions.fileDataLine = "";
 

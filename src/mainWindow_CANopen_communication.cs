@@ -1,7 +1,6 @@
 using System;
 
 using System.Timers;
-using VL;
 
 using TorsaVo.CanOpen;
 using static TorsaVo.logs_errors;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static TorsaVo.CanSocket_DataClient;
 using System.Windows;
 
 namespace TorsaVo

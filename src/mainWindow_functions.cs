@@ -56,12 +56,12 @@ namespace TorsaVo
                         // starts as "_part_01". Example name:
                         // Sys_SEP123_SEPdiagnosis_1_2024_05_03_10_15_00_part_01.csv, where SEP is
                         // the separator setting.
-                        global_var.strFileName_diagosis_all = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                        global_var.strFileName_diagosis_all = global_var.setting_strFilePath_selectFolders + "\\" +
                                        global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "diagnosis_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + "_part_01" + ".csv";
                     }
                     else
                     {
-                        global_var.strFileName_diagosis_all = global_var.setting_strFilePath_diagnosis + "." + "\\" +
+                        global_var.strFileName_diagosis_all = global_var.setting_strFilePath_diagnosis + "\\" +
                                        global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "diagnosis_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + "_part_01" + ".csv";
                     }
                     // The header file is written right after each name is set, because the writer
@@ -71,12 +71,12 @@ namespace TorsaVo
                     //  invreter data file
                     if (global_var.setting_blnLogFileFolders)
                     {
-                        global_var.strFileName_inverterData = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                        global_var.strFileName_inverterData = global_var.setting_strFilePath_selectFolders + "\\" +
                                                                global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "inverter" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".csv";
                     }
                     else
                     {
-                        global_var.strFileName_inverterData = global_var.setting_strFilePath_inverterData + "." + "\\" +
+                        global_var.strFileName_inverterData = global_var.setting_strFilePath_inverterData + "\\" +
                                                                 global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "inverter" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".csv";
                     }
                     writeFile.funWriteFile_inverterData_name();
@@ -87,12 +87,12 @@ namespace TorsaVo
                 {
                     // The error and parameter-change names carry only the year and month, so all
                     // runs in one month write to the same file.
-                    global_var.strFileName_currentAlarm = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                    global_var.strFileName_currentAlarm = global_var.setting_strFilePath_selectFolders + "\\" +
                                                             global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "current_error" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
                 }
                 else
                 {
-                    global_var.strFileName_currentAlarm = global_var.setting_strFilePath_currentError + "." + "\\" +
+                    global_var.strFileName_currentAlarm = global_var.setting_strFilePath_currentError + "\\" +
                                                             global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "current_error" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
                 }
@@ -102,12 +102,12 @@ namespace TorsaVo
                 // ParameterChange 
                 if (global_var.setting_blnLogFileFolders)
                 {
-                    global_var.strFileName_parametersChange = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                    global_var.strFileName_parametersChange = global_var.setting_strFilePath_selectFolders + "\\" +
                                                                 global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "parameterChange" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
                 }
                 else
                 {
-                    global_var.strFileName_parametersChange = global_var.setting_strFilePath_ParameterChange + "." + "\\" +
+                    global_var.strFileName_parametersChange = global_var.setting_strFilePath_ParameterChange + "\\" +
                                                                 global_var.setting_strSystemName + "_" + global_var.setting_strSysteNameSeparator + SerialNumber + "_" + global_var.setting_strSysteNameSeparator + "parameterChange" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
                 }
                 writeFile.funWriteFile_parameter_change_name();
@@ -138,23 +138,23 @@ namespace TorsaVo
                 if (global_var.setting_blnLogFileFolders)
                 {
                     // The time-settings file is monthly and the message log is daily.
-                    global_var.strFileName_log_time_settings = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                    global_var.strFileName_log_time_settings = global_var.setting_strFilePath_selectFolders + "\\" +
                         global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "TimeSettings" + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
 
                     //  LOG messages
-                    global_var.strFileName_log = global_var.setting_strFilePath_selectFolders + "." + "\\" +
+                    global_var.strFileName_log = global_var.setting_strFilePath_selectFolders + "\\" +
                        "logs" + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv";
 
                 }
                 else
                 {
-                    global_var.strFileName_log_time_settings = global_var.setting_strFilePath_LOGfiles + "." + "\\" +
+                    global_var.strFileName_log_time_settings = global_var.setting_strFilePath_LOGfiles + "\\" +
                         global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "TimeSettings" + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
 
                     //  LOG messages
-                    global_var.strFileName_log = global_var.setting_strFilePath_LOGfiles + "." + "\\" +
+                    global_var.strFileName_log = global_var.setting_strFilePath_LOGfiles + "\\" +
                        "logs" + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".csv";
 
                 }
@@ -163,41 +163,41 @@ namespace TorsaVo
                 #region seting APP log 
                 // The application logs always go under the current directory in
                 // strSubFolderForAPPlog, whatever the log-folder setting is.
-                global_var.strFileName_APPlog = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APPlog = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                    "app_info" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_APPerror = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APPerror = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                     "app_error" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
 
-                global_var.strFileName_APPlogDebug = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APPlogDebug = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                        "app_debug" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_APP_updateStep = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APP_updateStep = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                        "update_step_info" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM_dd") + ".txt";
 
-                global_var.strFileName_APP_updateTimes = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APP_updateTimes = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                     "update_times_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_APP_updateEvent = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_APP_updateEvent = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                      "update_event" + "_" + global_var.strPeakModuleSelectModule.ToString() + "_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_ReadSDO = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_ReadSDO = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                        "Read_SDO" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_ReadSDOdomain = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_ReadSDOdomain = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                        "Read_SDOdomain" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_WriteSDO = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_WriteSDO = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                      "Write_SDO" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_WriteSDOdomain = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_WriteSDOdomain = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                      "Write_SDOdomain" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_WriteUpdateFW = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_WriteUpdateFW = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                     "updateFW" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
 
-                global_var.strFileName_log_ReadErrorProtocol = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "." + "\\" +
+                global_var.strFileName_log_ReadErrorProtocol = Environment.CurrentDirectory + "\\" + global_var.strSubFolderForAPPlog + "\\" +
                        "ErrorProtocol" + "_" + global_var.strPeakModuleSelectModule.ToString() + DateTime.Now.ToString("yyyy_MM") + ".csv";
                 #endregion seting APP log
             }
@@ -352,7 +352,7 @@ namespace TorsaVo
             Thread.Sleep(5);
 
             //download Diagnosis data
-            if(diagnosis_function.errDiagnosisDataState != funErrorCode.FUN_OK)
+            if(diagnosis_function.errInverterDataState != funErrorCode.FUN_OK)
             {
                 global_var.intCANbusSynhro_NOK_counter_inverter = global_var.intCANbusSynhro_NOK_counter_inverter +1;
             }
@@ -362,6 +362,7 @@ namespace TorsaVo
             diagnosis_function.startTime_masterData = DateTime.Now;
             counter = 1;
             DiagnosisData.funReadDiagnosisData_master(counter);
+            module_state.blnMasterCorrectData = (diagnosis_function.errDiagnosisDataState == funErrorCode.FUN_OK);
 
             if (diagnosis_function.errDiagnosisDataState == funErrorCode.FUN_OK)
             {
@@ -398,6 +399,8 @@ namespace TorsaVo
                 for (counter = (2); counter < (module_state.numberOfBMS+1); counter++)
                 {
                     DiagnosisData.funReadDiagnosisData_slave(counter);
+                    // Marks whether this slave answered in this cycle.
+                    module_state.blnSlaveCorrectData[counter] = (diagnosis_function.errDiagnosisDataState == funErrorCode.FUN_OK);
                     if (diagnosis_function.errDiagnosisDataState == funErrorCode.FUN_OK)
                     {
                         diagnosis_function.diagnosisSlaveAll[counter] = new DiagnosisData(diagnosis_function.diagnosisSlaveByte);

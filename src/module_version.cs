@@ -2,7 +2,7 @@ using System;
 
 using TorsaVo.CanOpen;
 
-namespace TorsaVo
+namespace TorsaVo.BMSmodule_functions
 {
     /// <summary>
     /// Fills the static version strings for one module; they are overwritten on each call.

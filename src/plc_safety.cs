@@ -1,6 +1,4 @@
 using System.Linq;
-using General_Types;
-using Safety_types;
 using System.Reflection.Emit;
 
 namespace TorsaVo

@@ -2,6 +2,7 @@ using System.Threading;
 using TorsaVo.CanOpen;
 using System;
 using System.Windows;
+using System.Windows.Forms;
 
 namespace TorsaVo
 {

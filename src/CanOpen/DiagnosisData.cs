@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using TorsaVo.CanOpen;
 
@@ -23,6 +24,78 @@ namespace TorsaVo.CanOpen
         
         // acceess to fuctions
         domainSDO_function domainSDO_function = new domainSDO_function();
+
+        public DiagnosisData() { }
+
+        /// <summary>
+        /// Parses one downloaded diagnosis record (233 bytes, the order of
+        /// size_bms_diagnostic_data_t). A null or short buffer leaves the rest at defaults.
+        /// </summary>
+        public DiagnosisData(byte[] bytes)
+        {
+            if (bytes == null)
+                return;
+            try
+            {
+                BinaryReader byteReader = new BinaryReader(new MemoryStream(bytes));
+                parsed.general.timeStamp = byteReader.ReadUInt32();
+                parsed.general.aliveTime = byteReader.ReadUInt64();
+                parsed.general.nodeID = byteReader.ReadByte();
+                parsed.general.fwVersion = byteReader.ReadUInt32();
+                parsed.general.bootloaderVersion = byteReader.ReadUInt32();
+                parsed.general.hwVersionLogic = byteReader.ReadByte();
+                parsed.general.hwVersionLogic_2 = byteReader.ReadByte();
+                parsed.general.hwVersionPower = byteReader.ReadByte();
+                parsed.general.hwVersionPower_2 = byteReader.ReadByte();
+                parsed.general.designCapacity = byteReader.ReadUInt32();
+                parsed.actual.state = byteReader.ReadByte();
+                parsed.actual.active_errors = byteReader.ReadUInt64();
+                parsed.actual.balance_state = byteReader.ReadUInt16();
+                for (int i = 0; i < parsed.actual.cell_voltage.Length; i++)
+                    parsed.actual.cell_voltage[i] = byteReader.ReadUInt16();
+                // voltages in 10 mV, vref in mV, currents in mA or 0.1 A
+                parsed.actual.voltage = byteReader.ReadUInt16() / 100f;
+                parsed.actual.voltage_pack = byteReader.ReadUInt16() / 100f;
+                parsed.actual.voltage_fet = byteReader.ReadUInt16() / 100f;
+                parsed.actual.vref = byteReader.ReadUInt16() / 1000f;
+                parsed.actual.current = byteReader.ReadInt32() / 1000f;
+                parsed.actual.max_discharge_current = byteReader.ReadUInt16() / 10f;
+                parsed.actual.max_charge_current = byteReader.ReadUInt16() / 10f;
+                parsed.actual.temperature_CPU = byteReader.ReadInt16();
+                parsed.actual.temperature_FET1 = byteReader.ReadInt16();
+                parsed.actual.temperature_FET2 = byteReader.ReadInt16();
+                parsed.actual.temperature_FET3 = byteReader.ReadInt16();
+                parsed.actual.temperature1 = byteReader.ReadInt16();
+                parsed.actual.temperature2 = byteReader.ReadInt16();
+                parsed.actual.temperature3 = byteReader.ReadInt16();
+                parsed.actual.temperature4 = byteReader.ReadInt16();
+                parsed.actual.temperature_ess = byteReader.ReadInt16();
+                parsed.actual.SOC = byteReader.ReadByte();
+                parsed.actual.gauge_SOC = byteReader.ReadByte();
+                parsed.actual.SOH = byteReader.ReadByte();
+                parsed.actual.remaining_capacity = byteReader.ReadUInt32();
+                parsed.actual.full_charge_capacity = byteReader.ReadUInt32();
+                parsed.actual.full_available_capacity = byteReader.ReadUInt32();
+                parsed.lifetime.full_charged_cycles = byteReader.ReadUInt32();
+                parsed.lifetime.temperature_min = byteReader.ReadInt16();
+                parsed.lifetime.temperature_max = byteReader.ReadInt16();
+                parsed.lifetime.cell_voltage_min = byteReader.ReadUInt16();
+                parsed.lifetime.cell_voltage_max = byteReader.ReadUInt16();
+                parsed.lifetime.batt_voltage_min = byteReader.ReadUInt32();
+                parsed.lifetime.batt_voltage_max = byteReader.ReadUInt32();
+                parsed.lifetime.pack_voltage_min = byteReader.ReadUInt32();
+                parsed.lifetime.pack_voltage_max = byteReader.ReadUInt32();
+                parsed.lifetime.discharge_current_max = byteReader.ReadInt32() / 1000f;
+                parsed.lifetime.charge_current_max = byteReader.ReadInt32() / 1000f;
+                parsed.lifetime.energy_in = byteReader.ReadUInt32();
+                parsed.lifetime.energy_out = byteReader.ReadUInt32();
+            }
+            catch (Exception ex)
+            {
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_DiagnosisData,
+                    logs_errors.LogError_DiagnosisData_ParseDiagnosisData, 1, "DiagnosisData: parse diagnosis data", ex.ToString());
+            }
+        }
    
         /// <summary>
         /// Read diagnosis data from master

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TorsaVo;
 
 using static TorsaVo.debug;
-using TorsaVo.moduls._0GUI_BMS;
 
 namespace TorsaVo.CanOpen
 {

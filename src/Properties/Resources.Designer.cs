@@ -427,6 +427,15 @@ namespace TorsaVo.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to the device's EDS text.
+        /// </summary>
+        public static string TELMEMEX {
+            get {
+                return ResourceManager.GetString("TELMEMEX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized Bitmap similar to (Bitmap).
         /// </summary>
         public static System.Drawing.Bitmap tab_modul_main_page {
