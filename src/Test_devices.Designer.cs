@@ -109,6 +109,7 @@ namespace TorsaVo
             this.btnAutoTestOne.TabIndex = 5;
             this.btnAutoTestOne.Text = "Avto Test One Time";
             this.btnAutoTestOne.UseVisualStyleBackColor = true;
+            this.btnAutoTestOne.Click += new System.EventHandler(this.btnAutoTestOne_Click);
             // 
             // labOneUpdate
             // 

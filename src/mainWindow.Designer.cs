@@ -31,6 +31,9 @@ namespace TorsaVo
             this.components = new System.ComponentModel.Container();
             this.timerMain = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.menuTestDevices = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.groupMaster = new System.Windows.Forms.GroupBox();
             this.labMasterStateName = new System.Windows.Forms.Label();
             this.labMasterState = new System.Windows.Forms.Label();
@@ -66,10 +69,32 @@ namespace TorsaVo
             // 
             // menuStrip1
             // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuTestDevices,
+            this.menuHelp});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(860, 24);
             this.menuStrip1.TabIndex = 0;
+            // 
+            // menuTestDevices
+            // 
+            this.menuTestDevices.Name = "menuTestDevices";
+            this.menuTestDevices.Text = "Test devices";
+            this.menuTestDevices.Click += new System.EventHandler(this.menuTestDevices_Click);
+            // 
+            // menuHelp
+            // 
+            this.menuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuAbout});
+            this.menuHelp.Name = "menuHelp";
+            this.menuHelp.Text = "Help";
+            // 
+            // menuAbout
+            // 
+            this.menuAbout.Name = "menuAbout";
+            this.menuAbout.Text = "About";
+            this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
             // 
             // groupMaster
             // 
@@ -273,6 +298,9 @@ namespace TorsaVo
 
         private System.Windows.Forms.Timer timerMain;
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem menuTestDevices;
+        private System.Windows.Forms.ToolStripMenuItem menuHelp;
+        private System.Windows.Forms.ToolStripMenuItem menuAbout;
         private System.Windows.Forms.GroupBox groupMaster;
         private System.Windows.Forms.Label labMasterStateName;
         private System.Windows.Forms.Label labMasterState;

@@ -57,6 +57,10 @@ namespace TorsaVo
                 // the 16-cell parameter set is the one this program loads
                 global_var.parameter_version = global_var.parameter_version_v16_ver_3;
                 global_var.byteCellTypeVersion = 16;
+                // no device object gives the electronic's parameter version
+                global_var.parameter_version_electronic = "";
+                paramater_functions.goodXmlFile_from_resource();
+                new DeviceProfile().EDS_Read_from_resourcee();
 
                 if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_LAN)
                 {
@@ -87,6 +91,18 @@ namespace TorsaVo
         }
         #endregion
 
+        #region menu
+        private void menuAbout_Click(object sender, EventArgs e)
+        {
+            new Help_about().Show();
+        }
+
+        private void menuTestDevices_Click(object sender, EventArgs e)
+        {
+            new Test_devices().Show();
+        }
+        #endregion
+
         #region timerUpdate_Tick
         private void timerMain_Tick(object sender, EventArgs e)
         {
@@ -101,6 +117,7 @@ namespace TorsaVo
                 if (start_procedure.blnReadNumberModulesFirst)
                     funTimerGetNumberBSMmoduls();
 
+                funServiceBMSrequests();
                 funTimerStartDownloadCycle();
             }
             catch (Exception ex)
@@ -192,6 +209,36 @@ namespace TorsaVo
             updateFW_variables.blnUpdateFW_node_126 = false;
             updateFW_variables.blnUpdateFW_state_application = false;
             updateFW_variables.blnUpdateFW_state_bootloader = false;
+        }
+        #endregion
+
+        #region funServiceBMSrequests
+        /// <summary>
+        /// Starts the download a BMS window asked for, when the bus is free: the saved-error
+        /// protocol, else all parameters. The BMS window frees the bus when it has shown the result.
+        /// </summary>
+        private void funServiceBMSrequests()
+        {
+            if (CANopen_define.blnCANopen_busy || global_var.blnTimeCycleRun
+                || global_var.boolCANbusSynhro_downloadRun || global_var.boolCANbusSynhro_runDownloadError)
+                return;
+
+            if (global_var.blnErrorDownloadReguest)
+            {
+                global_var.blnErrorDownloadReguest = false;
+                global_var.blnErrorStructureDownloadFinish = false;
+                global_var.boolCANbusSynhro_runDownloadError = true;
+                CANopen_define.blnCANopen_busy = true;
+                new Thread(mainWindow_functions.thread_downloadErrorStructure) { IsBackground = true }.Start();
+            }
+            else if (paramater_functions.blnParametersRequestForRead)
+            {
+                paramater_functions.blnParametersRequestForRead = false;
+                paramater_functions.blnParametersReadFinish = false;
+                global_var.boolCANbusSynhro_downloadRun = true;
+                CANopen_define.blnCANopen_busy = true;
+                new Thread(mainWindow_functions.thread_downParameterse) { IsBackground = true }.Start();
+            }
         }
         #endregion
 
