@@ -114,6 +114,8 @@ namespace TorsaVo
 
             try
             {
+                // No current cell while the parameter list is empty: normal key handling only.
+                if (dataGrid_Parameters.CurrentCell == null) return base.ProcessCmdKey(ref msg, keyData);
                 if (version.byteGUIversion == version.byteGUIversion_user_param)
                 {
                     _i = dataGrid_Parameters.CurrentCell.RowIndex;
@@ -135,11 +137,13 @@ namespace TorsaVo
                             if ((dataGrid_Parameters.CurrentCell.ColumnIndex) == 2)
                             {
                                 _i = dataGrid_Parameters.CurrentCell.RowIndex;
-                                selRowChangeParameter = Convert.ToUInt16(dataGrid_Parameters.Rows[_i].Cells[0].Value);
+                                // The grid row is kept for the write; paNb (column 0) is the
+                                // parameter number for the type and subindex.
+                                selRowChangeParameter = _i;
 
-                                parameterType = DeviceProfile.convert_data_type[DeviceProfile.array_Parameter[selRowChangeParameter].DataType];
+                                parameterType = DeviceProfile.convert_data_type[DeviceProfile.array_Parameter[paNb].DataType];
                                 data = dataGrid_Parameters.Rows[_i].Cells[2].Value.ToString();
-                                sub = DeviceProfile.array_Parameter[selRowChangeParameter].ID;
+                                sub = DeviceProfile.array_Parameter[paNb].ID;
                                 // Only stages the type, value and subindex. The SDO write is done
                                 // wherever writeParameters is polled.
                                 writeParameters = true;
@@ -187,6 +191,7 @@ namespace TorsaVo
         private void btnParameterTest_Click(object sender, EventArgs e)
         {
             funParameterTest();
+            if (dataGrid_Parameters.CurrentCell == null) return;
             selRowChangeParameter = dataGrid_Parameters.CurrentCell.RowIndex;
             labParamDescription.Text = DeviceProfile.array_Parameter[selRowChangeParameter].Description;
         }
@@ -396,11 +401,16 @@ namespace TorsaVo
             // one runs.
             BMSwindow_functions_variable.blnBMSwindow_reguest_6001_1 = false;
 
+            try
+            {
             string ss =sdo.read_sdo(DataTypes.u8, "0x6001", "0x01",read_timeout,client_ID);
-                // Convert.ToByte throws unless the reply is numeric text between 0 and 255.
+                // Convert.ToByte throws unless the reply is numeric text between 0 and 255; the
+                // catch logs it and the busy flag is still released below.
                 module_state.byteESS_StateMode = Convert.ToByte(ss);
                
                 fun_state_response();
+            }
+            catch (Exception ex) { writeFile.funWriteFile_APP_LOG(LOG_ERROR, LOG_MODULE_BMS, LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "funGetBMSstate  ID= " + client_ID.ToString(), ex.ToString()); }
 
            
                 CANopen_define.blnCANopen_busy = false;

@@ -172,11 +172,9 @@ namespace TorsaVo
                     errorData_function.endTime_errorDataShow = DateTime.Now;
                     errorData_function.duration_errorDataShow = errorData_function.endTime_errorDataShow
                                                                 - errorData_function.startTime_errorDataShow;
-                    // Seconds and Milliseconds are separate components of the TimeSpan, so 1.25 s
-                    // gives 1 + 250 = 251, not 1.25 or 1250; durations of a minute or more also
-                    // lose the minutes part. The debug text labels the value in both units.
-                    errorData_function.floatDuration_errorDataShow = errorData_function.duration_errorDataShow.Seconds +
-                                                                    (float)errorData_function.duration_errorDataShow.Milliseconds;
+                    // The whole duration in milliseconds, as the log header "Show (milisec)"
+                    // says: 1.25 s gives 1250.
+                    errorData_function.floatDuration_errorDataShow = (float)errorData_function.duration_errorDataShow.TotalMilliseconds;
 
                     if (TorsaVo.debug.blnDebug_errorData) this.debug.debugString(15, "Duration: parse, fill table, write file -  erorData " +
                                                                                                     errorData_function.floatDuration_errorDataShow.ToString()
@@ -254,8 +252,9 @@ namespace TorsaVo
                     this.groupSavedError.Visible = false;
                     this.labWaitErrorDownload.Text = "Please wait";
                     // The firmware version is stored with the request, ahead of the request flag
-                    // being set.
-                    global_var.errorErrorDownloadFWversion = this.versionFW_bmsWindow;
+                    // being set. It picks both the download size and the record layout
+                    // (versionFW_global) used when the protocol is parsed.
+                    global_var.errorErrorDownloadFWversion = global_var.versionFW_global = this.versionFW_bmsWindow;
 
                     global_var.blnErrorDownloadReguest = true;
                     global_var.bytenErrorDownloadReguest_module_ID = this.client_ID;

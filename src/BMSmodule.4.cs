@@ -1,8 +1,6 @@
 using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using static TorsaVo.read_SAW_BMS_message;
-using static TorsaVo.variables;
 
 namespace TorsaVo
 {
@@ -254,6 +252,10 @@ namespace TorsaVo
         private void FillServiceTabGrid_Click()
         {
             fun_getShow_inputData();
+        }
+        private void FillServiceTabGrid_Click(object sender, EventArgs e)
+        {
+            FillServiceTabGrid_Click();
         }
         private void fun_getShow_inputData()
         {

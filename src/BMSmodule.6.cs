@@ -530,12 +530,11 @@ namespace TorsaVo
                 // Convert.ToUInt16 throws on an empty or non-numeric reply, and the catch below
                 // then ends the whole read early, so the counters after this one are never added
                 // and the table shows only the entries read so far.
-                UInt16 strSDOAmp = Convert.ToUInt16(getCounters);
+                UInt32 strSDOAmp = Convert.ToUInt16(getCounters);
                 // The raw value is scaled by 10 to give mA, for example a reply of 1500 becomes
-                // 15000. The multiply stays in UInt16 and wraps for replies above 6553, so 7000
-                // would show as 4464 rather than 70000.
+                // 15000. The multiply is done in UInt32, so 7000 becomes 70000 without wrapping.
                 strSDOAmp *= 10;
-                // A UInt16 has no fraction, so the "0.0" format always prints ".0", for example
+                // An integer has no fraction, so the "0.0" format always prints ".0", for example
                 // 15000 prints as "15000.0".
                 global_var.lifetime_data.Add("Maximum Discharge Current (mA)", strSDOAmp.ToString("0.0"));
 

@@ -7,17 +7,74 @@ using System.Linq;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Drawing;
-using TorsaVo.State;
-using TorsaVo.Parameters;
 using TorsaVo.BMSmodule_functions;
 using static TorsaVo.global_var;
 using TorsaVo.CanOpen;
-using TorsaVo.XML;
-using TorsaVo.Controls;
-using TorsaVo.ReadWriteFile;
 
 namespace TorsaVo {
     public partial class BMSmodule: Form {
+        #region "--FIELDS--"
+        Sdo sdo = new Sdo();
+        DataToFile writeFile = new DataToFile();
+        debug debug = new debug();
+        debug_function debug_function = new debug_function();
+        module_state module_state_function = new module_state();
+        diagnosis_function diagnosis_function = new diagnosis_function();
+        paramater_functions paramater_functions = new paramater_functions();
+        BMSwindow_functions BMS_function = new BMSwindow_functions();
+        // Diagnosis of the module shown, rebuilt on a module switch and on new diagnosis data.
+        DiagnosisData diagnosisBMS = new DiagnosisData();
+
+        // Node ID of the module shown (1 = master, 2.. = slaves), set on a module switch.
+        byte client_ID;
+        UInt32 read_timeout = 5000;
+        UInt32 write_timeout = 10000;
+        // Firmware version of the module shown, from the diagnosis (general.fwVersion).
+        uint versionFW_bmsWindow;
+
+        // Parameter write staged by ProcessCmdKey: grid row, CANopen type, value text, subindex.
+        bool writeParameters;
+        bool readParameters;
+        bool readParameters_finish;
+        int selRowChangeParameter;
+        string parameterType = "";
+        string data = "";
+        string sub = "";
+
+        // Cell voltages in V, index 0 = cell 1; balansingBit is indexed by the cell number 1..16.
+        double[] cell_voltage = new double[16];
+        double[] cell_voltage_old = new double[16];
+        bool[] balansingBit = new bool[17];
+        // Bars of cells below this voltage (but at or above 2.5 V) are drawn in the low colour.
+        double voltage_for_color_change = 3.0;
+
+        // "Error n" -> n, filled by funSavedError_graphic.
+        Dictionary<string, byte> saved_error_number = new Dictionary<string, byte>();
+
+        // Row colours of the alarm grids by level.
+        Color errorColor = Color.Salmon;
+        Color warningColor = Color.Yellow;
+        Color criticalColor = Color.Red;
+        Color colorAlarmLineColor = Color.Yellow;
+        UInt64 locActiveAlarm;
+
+        bool configDate_correct;
+        string getCounters = "";
+        int intTimer1Time;
+        #endregion
+
+        private void BMSmodule_Load(System.Object sender, System.EventArgs e) {
+            try {
+                // What nothing else starts: the graphic, the saved-error list, the parameter
+                // table and the module labels. The module itself is loaded by the first timer tick.
+                funGraphicStart();
+                funSavedError_graphic();
+                showParametersTable();
+                fun_show_possible_modules();
+            } catch (Exception ex) {
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LogError_BMSwindow_loadWindow, 1, "BMSmodule_Load" + client_ID.ToString(), ex.ToString());
+            }
+        }
         private void BMSmodule_SizeChanged(System.Object sender, System.EventArgs e) {
             // The window counts as minimised only when it is both narrower than 200 and shorter
             // than 50. The last size is always recorded for the restore check in the timer.
@@ -375,6 +432,7 @@ namespace TorsaVo {
                     update_cell_voltage();
                     update_battery();
                     updateTemperature();
+                    funGetShow_safetyPLC();
                     // In GUI version 3 the IO tab sits at index 6; in the other versions it is at
                     // index 5.
                     if (version.byteGUIversion == 3) {
@@ -504,9 +562,129 @@ namespace TorsaVo {
                 diagnosisBMS = new DiagnosisData(diagnosis_function.diagnosisSlaveByteModule);
                 module_state.byteESS_StateMode = (byte)diagnosisBMS.parsed.actual.state;
             }
+            versionFW_bmsWindow = diagnosisBMS.parsed.general.fwVersion;
         }
         private void fun_selectCorretDiagnosisData_received_new_data() {
            
+        }
+        /// <summary>
+        /// Runs on every tick. When the main window's download cycle has brought new diagnosis
+        /// data for the module shown (the master flag for node 1, the slave flag for the others),
+        /// the flag is consumed and the live view is refreshed the same way as on a module switch.
+        /// </summary>
+        private void funTimer_received_diagnosis_showData() {
+            bool blnNewData = false;
+            if (client_ID == 1 && diagnosis_function.threadMasterDiagnosisTransferFinish) {
+                diagnosis_function.threadMasterDiagnosisTransferFinish = false;
+                blnNewData = true;
+            }
+            if (client_ID > 1 && diagnosis_function.threadSlaveDiagnosisTransferFinish) {
+                diagnosis_function.threadSlaveDiagnosisTransferFinish = false;
+                blnNewData = true;
+            }
+            if (blnNewData) {
+                try {
+                    fun_selectCorretDiagnosisData_module_change();
+                    fun_state_maintance_main_page();
+                    int firstDisplayedScrollingRowIndex = dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex;
+                    FillDataGridDiagnostic();
+                    if (firstDisplayedScrollingRowIndex > 0)
+                        dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex = firstDisplayedScrollingRowIndex;
+                    fun_parse_show_active_alarm();
+                    update_cell_voltage();
+                    update_battery();
+                    updateTemperature();
+                } catch (Exception ex) {
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "funTimer_received_diagnosis_showData  ID= " + client_ID.ToString(), ex.ToString());
+                }
+            }
+        }
+        /// <summary>
+        /// Takes the cell voltages (mV) and the balancing mask (bit n-1 = cell n) from the
+        /// diagnosis, names the cells, shows the lowest and highest cell and repaints the bars.
+        /// </summary>
+        private void update_cell_voltage() {
+            try {
+                Label[] lab_cell = new Label[] { lab_cell_1, lab_cell_2, lab_cell_3, lab_cell_4, lab_cell_5, lab_cell_6, lab_cell_7, lab_cell_8, lab_cell_9, lab_cell_10, lab_cell_11, lab_cell_12, lab_cell_13, lab_cell_14, lab_cell_15, lab_cell_16 };
+                int cellMin = 0;
+                int cellMax = 0;
+                for (int i = 0; i < byteCellTypeVersion && i < 16; i++) {
+                    cell_voltage[i] = diagnosisBMS.parsed.actual.cell_voltage[i] / 1000.0;
+                    balansingBit[i + 1] = ((diagnosisBMS.parsed.actual.balance_state >> i) & 0x01) == 1;
+                    showOneCellName(lab_cell[i], (byte)(i + 1));
+                    if (cell_voltage[i] < cell_voltage[cellMin]) cellMin = i;
+                    if (cell_voltage[i] > cell_voltage[cellMax]) cellMax = i;
+                }
+                if (byteCellTypeVersion > 0) {
+                    labCellMin.Text = "Min: " + cell_voltage[cellMin].ToString("0.000") + " V  (cell " + (cellMin + 1).ToString() + ")";
+                    labCellMax.Text = "Max: " + cell_voltage[cellMax].ToString("0.000") + " V  (cell " + (cellMax + 1).ToString() + ")";
+                }
+                panel1.Invalidate();
+            } catch (Exception ex) {
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "update_cell_voltage  ID= " + client_ID.ToString(), ex.ToString());
+                catch_exception(ex, global_var.exception_source_update_cell_voltage);
+            }
+        }
+        /// <summary>
+        /// Lists the whole diagnosis of the module shown as name / value / unit rows.
+        /// </summary>
+        private void FillDataGridDiagnostic() {
+            try {
+                bms_diagnostic_data_t d = diagnosisBMS.parsed;
+                dataGrid_data_diagnostic.Rows.Clear();
+                dataGrid_data_diagnostic.Rows.Add("Time stamp", diagnosis_function.unixTimeStamp(d.general.timeStamp).ToString(), "");
+                dataGrid_data_diagnostic.Rows.Add("Live time", (d.general.aliveTime / 1000).ToString(), "s");
+                dataGrid_data_diagnostic.Rows.Add("Node ID", d.general.nodeID.ToString(), "");
+                dataGrid_data_diagnostic.Rows.Add("FW version", d.general.fwVersion.ToString("X"), "HEX");
+                dataGrid_data_diagnostic.Rows.Add("Bootloader version", d.general.bootloaderVersion.ToString("X"), "HEX");
+                dataGrid_data_diagnostic.Rows.Add("HW version logic", d.general.hwVersionLogic.ToString() + "." + d.general.hwVersionLogic_2.ToString(), "");
+                dataGrid_data_diagnostic.Rows.Add("HW version power", d.general.hwVersionPower.ToString() + "." + d.general.hwVersionPower_2.ToString(), "");
+                dataGrid_data_diagnostic.Rows.Add("Design capacity", d.general.designCapacity.ToString(), "mAh");
+                dataGrid_data_diagnostic.Rows.Add("State", module_state_function.funState_getState(d.actual.state), "");
+                dataGrid_data_diagnostic.Rows.Add("Active errors", d.actual.active_errors.ToString("X"), "HEX");
+                dataGrid_data_diagnostic.Rows.Add("Balance state", d.actual.balance_state.ToString("X"), "HEX");
+                for (int i = 0; i < byteCellTypeVersion && i < 16; i++) {
+                    dataGrid_data_diagnostic.Rows.Add("Cell voltage " + (i + 1).ToString(), d.actual.cell_voltage[i].ToString(), "mV");
+                }
+                dataGrid_data_diagnostic.Rows.Add("Voltage ACCU", d.actual.voltage.ToString("0.00"), "V");
+                dataGrid_data_diagnostic.Rows.Add("Voltage PACK", d.actual.voltage_pack.ToString("0.00"), "V");
+                dataGrid_data_diagnostic.Rows.Add("Voltage FET", d.actual.voltage_fet.ToString("0.00"), "V");
+                dataGrid_data_diagnostic.Rows.Add("Vref", d.actual.vref.ToString("0.000"), "V");
+                dataGrid_data_diagnostic.Rows.Add("Current", d.actual.current.ToString("0.000"), "A");
+                dataGrid_data_diagnostic.Rows.Add("Max discharge current", d.actual.max_discharge_current.ToString("0.0"), "A");
+                dataGrid_data_diagnostic.Rows.Add("Max charge current", d.actual.max_charge_current.ToString("0.0"), "A");
+                dataGrid_data_diagnostic.Rows.Add("Temperature CPU", (d.actual.temperature_CPU * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature FET 1", (d.actual.temperature_FET1 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature FET 2", (d.actual.temperature_FET2 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature FET 3", (d.actual.temperature_FET3 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature Pack 1", (d.actual.temperature1 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature Pack 2", (d.actual.temperature2 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature Pack 3", (d.actual.temperature3 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature Pack 4", (d.actual.temperature4 * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature ESS", (d.actual.temperature_ess * 0.1).ToString("0.0"), "°C");
+                dataGrid_data_diagnostic.Rows.Add("SOC", d.actual.SOC.ToString(), "%");
+                dataGrid_data_diagnostic.Rows.Add("Gauge SOC", d.actual.gauge_SOC.ToString(), "%");
+                dataGrid_data_diagnostic.Rows.Add("SOH", d.actual.SOH.ToString(), "%");
+                dataGrid_data_diagnostic.Rows.Add("Remaining capacity", d.actual.remaining_capacity.ToString(), "mAh");
+                dataGrid_data_diagnostic.Rows.Add("Full charge capacity", d.actual.full_charge_capacity.ToString(), "mAh");
+                dataGrid_data_diagnostic.Rows.Add("Full available capacity", d.actual.full_available_capacity.ToString(), "mAh");
+                dataGrid_data_diagnostic.Rows.Add("Full charged cycles (lifetime)", d.lifetime.full_charged_cycles.ToString(), "");
+                dataGrid_data_diagnostic.Rows.Add("Temperature min (lifetime)", d.lifetime.temperature_min.ToString(), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Temperature max (lifetime)", d.lifetime.temperature_max.ToString(), "°C");
+                dataGrid_data_diagnostic.Rows.Add("Cell voltage min (lifetime)", d.lifetime.cell_voltage_min.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Cell voltage max (lifetime)", d.lifetime.cell_voltage_max.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Batt voltage min (lifetime)", d.lifetime.batt_voltage_min.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Batt voltage max (lifetime)", d.lifetime.batt_voltage_max.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Pack voltage min (lifetime)", d.lifetime.pack_voltage_min.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Pack voltage max (lifetime)", d.lifetime.pack_voltage_max.ToString(), "mV");
+                dataGrid_data_diagnostic.Rows.Add("Discharge current max (lifetime)", d.lifetime.discharge_current_max.ToString("0.0"), "A");
+                dataGrid_data_diagnostic.Rows.Add("Charge current max (lifetime)", d.lifetime.charge_current_max.ToString("0.0"), "A");
+                dataGrid_data_diagnostic.Rows.Add("Energy in (lifetime)", d.lifetime.energy_in.ToString(), "100Wh");
+                dataGrid_data_diagnostic.Rows.Add("Energy out (lifetime)", d.lifetime.energy_out.ToString(), "100Wh");
+                dataGrid_data_diagnostic.ClearSelection();
+            } catch (Exception ex) {
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "FillDataGridDiagnostic  ID= " + client_ID.ToString(), ex.ToString());
+            }
         }
         private void timer1_Tick(System.Object sender, System.EventArgs e) {
             try {
@@ -555,11 +733,11 @@ namespace TorsaVo {
                         CANopen_define.blnCANopen_busy = true;
                         BMSwindow_functions_variable.blnSDOwrite_2005_15 = false;
                         // Writing 1 to 2005h:0F enables the gauge. The button stays disabled after
-                        // this, and a delay counter is started.
+                        // this, and the delay counter below is started, so the gauge state is read again.
                         sdo.write(DataTypes.u8, "0x2005", "0x0F", "1", write_timeout, client_ID);
                         btnGAugeEnable.Enabled = false;
                         CANopen_define.blnCANopen_busy = false;
-                        BMSwindow_functions_variable.intGaugeDelay_write2005_15_1 = 1;
+                        BMSwindow_functions_variable.intGaugeDelay_write2005_15_1 = BMSwindow_functions_variable.intGaugeDelay_write2005_12_2 = 1;
                     }
                 }
                 if (BMSwindow_functions_variable.intGaugeDelay_write2005_12_2 > 0) {
@@ -645,12 +823,17 @@ namespace TorsaVo {
             writeParameters = false;
             string parameterValueStr;
             error_codes error;
+            try {
             error = sdo.write(parameterType, "0x6000", sub, data, write_timeout, client_ID);
             // The value is read back after writing, so the grid and the change log show what the
             // module actually accepted, together with the write error code.
             parameterValueStr = sdo.read_sdo(parameterType, "0x6000", sub, read_timeout, client_ID);
+            // selRowChangeParameter is the grid row; column 0 holds the parameter number.
             dataGrid_Parameters.Rows[selRowChangeParameter].Cells[2].Value = parameterValueStr;
-            writeFile.funWriteFile_parameter_change(client_ID.ToString(), "XML", DeviceProfile.array_Parameter[selRowChangeParameter].Name, ParametersXML.parameterElectronic[selRowChangeParameter], data, parameterValueStr, error.ToString());
+            writeFile.funWriteFile_parameter_change(client_ID.ToString(), "XML", DeviceProfile.array_Parameter[Convert.ToUInt16(dataGrid_Parameters.Rows[selRowChangeParameter].Cells[0].Value)].Name, ParametersXML.parameterElectronic[selRowChangeParameter], data, parameterValueStr, error.ToString());
+            } catch (Exception ex) {
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LogError_BMSwindow_ParameterChange, 1, "funParameter_write_parameter  ID= " + client_ID.ToString(), ex.ToString());
+            }
             CANopen_define.blnCANopen_busy = false;
         }
         private void showParametersTable() {

@@ -225,6 +225,8 @@ namespace TorsaVo
                     {
                         // A success clears the failure count, so the next update starts with the
                         // full set of retries.
+                        // The end window reads the count kept just before the reset.
+                        updateFW_variables.updateFW_wrong_counter_endWindow = updateFW_variables.updateFW_wrong_counter;
                         updateFW_variables.updateFW_wrong_counter = 0;
 
                         // The counter is only ever incremented here, so unless it starts negative
@@ -267,6 +269,11 @@ namespace TorsaVo
                         }
                         else
                         {
+                            // The retry state is cleared so the next Update window starts fresh;
+                            // the end window reads the count kept just before the reset.
+                            updateFW_variables.updateFW_wrong_counter_endWindow = updateFW_variables.updateFW_wrong_counter;
+                            updateFW_variables.updateFW_closeUpdateOpenEndWindowTimer = false;
+                            updateFW_variables.updateFW_wrong_counter = 0;
                             updateFW_variables.updateFW_closeUpdateOpenEndWindow = true;
                             this.Close();
                         }

@@ -31,6 +31,7 @@ namespace TorsaVo
             this.components = new System.ComponentModel.Container();
             this.timerMain = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.menuUpdateFW = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTestDevices = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.menuAbout = new System.Windows.Forms.ToolStripMenuItem();
@@ -70,12 +71,19 @@ namespace TorsaVo
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuUpdateFW,
             this.menuTestDevices,
             this.menuHelp});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(860, 24);
             this.menuStrip1.TabIndex = 0;
+            // 
+            // menuUpdateFW
+            // 
+            this.menuUpdateFW.Name = "menuUpdateFW";
+            this.menuUpdateFW.Text = "Update FW";
+            this.menuUpdateFW.Click += new System.EventHandler(this.menuUpdateFW_Click);
             // 
             // menuTestDevices
             // 
@@ -197,6 +205,7 @@ namespace TorsaVo
             this.dataGridModules.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridModules.Size = new System.Drawing.Size(560, 220);
             this.dataGridModules.TabIndex = 3;
+            this.dataGridModules.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridModules_CellDoubleClick);
             // 
             // colModule
             // 
@@ -298,6 +307,7 @@ namespace TorsaVo
 
         private System.Windows.Forms.Timer timerMain;
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem menuUpdateFW;
         private System.Windows.Forms.ToolStripMenuItem menuTestDevices;
         private System.Windows.Forms.ToolStripMenuItem menuHelp;
         private System.Windows.Forms.ToolStripMenuItem menuAbout;

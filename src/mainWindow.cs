@@ -23,6 +23,7 @@ namespace TorsaVo
         readonly Sdo sdo = new Sdo();
 
         private int intCycleTicks;
+        private BMSmodule bmsWindow;
 
         #region mainWindow
         public mainWindow()
@@ -101,6 +102,100 @@ namespace TorsaVo
         {
             new Test_devices().Show();
         }
+
+        private void menuUpdateFW_Click(object sender, EventArgs e)
+        {
+            CANopen_define.blnUpdateFWreguest = true;
+        }
+        #endregion
+
+        #region BMS window
+        private void dataGridModules_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+                funOpenBMSwindow(e.RowIndex + 1);
+        }
+
+        /// <summary>
+        /// Opens the BMS window for a module, or switches the open one to it. The window shows the
+        /// downloaded diagnosis at once, so it opens only once the master has been read.
+        /// </summary>
+        private void funOpenBMSwindow(int moduleID)
+        {
+            try
+            {
+                if (!module_state.blnMasterConnectedCommunicate)
+                    return;
+                global_var.byteBMSWindow_fromTable_selectModule = moduleID;
+                global_var.blnBMSWindow_fromTable = true;
+                if (bmsWindow == null || bmsWindow.IsDisposed)
+                {
+                    global_var.byteBMSwindow_fromTable_selectModule_old = 0;
+                    if (moduleID == 1)
+                        global_var.blnMasterWindowOpen = true;
+                    else
+                        global_var.blnSlaveWindowOpen = true;
+                    bmsWindow = new BMSmodule();
+                    bmsWindow.Show();
+                }
+            }
+            catch (Exception ex)
+            {
+                writeFile.funWriteFile_APP_LOG(LOG_ERROR, LOG_MODULE_MAIN, LogError_MainWindow_BMS1_Click, 1, "funOpenBMSwindow", ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A module change in the BMS window hides its module selector; it comes back after
+        /// constMainWindow_disableModuleChange ticks.
+        /// </summary>
+        private void funBMSwindow_changeModuleDelay()
+        {
+            if (global_var.boolBMSwindow_changeModule_disable
+                && ++global_var.byteBMSwindow_changeModule_delay > global_var.constMainWindow_disableModuleChange)
+            {
+                global_var.byteBMSwindow_changeModule_delay = 0;
+                global_var.boolBMSwindow_changeModule_disable = false;
+                global_var.boolBMSwindow_changeModule_enableAgain = true;
+            }
+        }
+        #endregion
+
+        #region funTimerUpdateFW
+        /// <summary>
+        /// Serves an update request once no download runs: the master's state decides between the
+        /// Update window (bootloader on node 1 or 126, or application alone) and the refusal. After
+        /// an update the end window opens and the modules are searched again.
+        /// </summary>
+        private void funTimerUpdateFW()
+        {
+            if (CANopen_define.blnUpdateFWreguest && !module_state.blnFWupdate && !global_var.blnTimeCycleRun
+                && !global_var.boolCANbusSynhro_downloadRun && !global_var.boolCANbusSynhro_runDownloadError)
+            {
+                CANopen_define.blnUpdateFWreguest = false;
+                module_state.blnFWupdate = true;
+                funResetDeviceStateFlags();
+                mainWindow_functions.funVerifyDeviceState();
+                if (mainWindow_define.masterDevice_ID1_State_application)
+                    mainWindow_functions.funVerify_master_no_other_modules();
+                global_var.globalBootloaderBit_node_1 = mainWindow_define.masterDevice_ID1_State_bootloader;
+                global_var.globalBootloaderBit_node_126 = mainWindow_define.masterDevice_ID126_State_bootloader;
+
+                if (mainWindow_define.masterDevice_ID1_State_bootloader || mainWindow_define.masterDevice_ID126_State_bootloader
+                    || mainWindow_define.masterDevice_ID1_State_application_alone)
+                    new Update().Show();
+                else
+                    new Update_warnning().Show();
+            }
+
+            if (updateFW_variables.updateFW_closeUpdateOpenEndWindow)
+            {
+                updateFW_variables.updateFW_closeUpdateOpenEndWindow = false;
+                new updateFW_endWindow().Show();
+                start_procedure.blnStartProcedureFinish = false;
+                start_procedure.blnReadNumberModulesFirst = true;
+            }
+        }
         #endregion
 
         #region timerUpdate_Tick
@@ -110,6 +205,12 @@ namespace TorsaVo
             {
                 global_var.uint32MainWindowTimerCounter++;
                 funShowDebugList();
+
+                funBMSwindow_changeModuleDelay();
+                funTimerUpdateFW();
+                // the update runs its own bus traffic
+                if (module_state.blnFWupdate)
+                    return;
 
                 if (global_var.boolCANbusSynhro_endDownloadThread)
                     funTimerUpdateEndOneCycle();
@@ -393,7 +494,8 @@ namespace TorsaVo
                 DiagnosisData data = funModuleDiagnosis(id);
                 if (data == null)
                 {
-                    row.Cells[1].Value = "no answer";
+                    // empty until the module's first diagnosis arrives
+                    row.Cells[1].Value = (id == 1 ? diagnosis_function.diagnosisMaster : diagnosis_function.diagnosisSlaveAll[id]) == null ? "" : "no answer";
                     continue;
                 }
                 row.Cells[1].Value = module_state_function.funState_getState(data.parsed.actual.state);

@@ -46,6 +46,7 @@ namespace TorsaVo
             updateFW_variables.blnUpdateBootloaderTimeout_toBootloader = false;
             updateFW_variables.blnUpdateBootloaderTimeout_deleteFlash = false;
             updateFW_variables.blnUpdateTimeout = false;
+            updateFW_variables.updateFlashOK = true;
 
             // Start of the whole update, used by the end test for the total duration.
             updateFW_variables.startTime_update = DateTime.Now;
@@ -106,6 +107,7 @@ namespace TorsaVo
 
                     if (sdo_value != "11")
                     {
+                        global_var.blnGlobalData_update_is_no_possible = true;
                         updateFW_variables.strUpdateStepLine = "EXIT BOOTLOADER --- ESS STATE (6001:1) =" + sdo_value;
                         writeFile.funWriteFile_Log_updateFW_all_steps("To Bootloader mode     ", updateFW_variables.strUpdateStepLine);
                         return false;

@@ -19,7 +19,7 @@ namespace TorsaVo
         public static bool blnUpdateTimeout;
         public static string bootloaderState = "";
         public static byte byteDoWhileCounter;
-        public static byte byteTimeOutTime;
+        public static byte byteTimeOutTime = 60;
         public static bool domainAgain;
         public static bool domainAgain_timerStart;
         public static float duration_time_update_function;
@@ -63,7 +63,7 @@ namespace TorsaVo
         public static uint uint31GlobalData_FWversion_after_eraseFlash;
         public static uint uint31GlobalData_FWversion_after_uploadFW;
         public static uint uint31GlobalData_FWversion_fileVersion;
-        public static bool updateFlashOK;
+        public static bool updateFlashOK = true;
         public static bool updateFW_closeUpdateOpenEndWindow;
         public static bool updateFW_closeUpdateOpenEndWindowTimer;
         public static int updateFW_closeUpdateOpenEndWindowTimerCounter;
@@ -72,6 +72,7 @@ namespace TorsaVo
         public static int updateFW_window_x;
         public static int updateFW_window_y;
         public static int updateFW_wrong_counter;
+        public static int updateFW_wrong_counter_endWindow;
         public static error_codes writeSDOdomain_FW;
     }
 }

@@ -18,6 +18,18 @@ namespace TorsaVo.Tests
     static class Bench
     {
         public static string RunFolder;
+        /// <summary>stubs/ of this checkout, above the test's bin folder.</summary>
+        public static string StubsFolder
+        {
+            get
+            {
+                var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(folder.FullName, "stubs")))
+                    folder = folder.Parent;
+                return Path.Combine(folder.FullName, "stubs");
+            }
+        }
+
         public static string SilentFile => Path.Combine(RunFolder, "silent.txt");
         public static string AlarmFile => Path.Combine(RunFolder, "alarms.txt");
 
@@ -108,6 +120,9 @@ namespace TorsaVo.Tests
             global_var.read_number_nodes_wrong_answer = 0;
             Array.Clear(global_var.active_current_errors_saved, 0, global_var.active_current_errors_saved.Length);
             CANopen_define.blnCANopen_busy = false;
+            CANopen_define.blnUpdateFWreguest = false;
+            updateFW_variables.strUpdateFW_PathFileName = "";
+            updateFW_variables.strUpdateFW_FileVersion = "";
             diagnosis_function.diagnosisMaster = null;
             Array.Clear(diagnosis_function.diagnosisSlaveAll, 0, diagnosis_function.diagnosisSlaveAll.Length);
         }

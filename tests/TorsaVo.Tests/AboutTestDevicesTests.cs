@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TorsaVo;
+using Xunit;
+
+namespace TorsaVo.Tests
+{
+    public class AboutTestDevicesTests
+    {
+        static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        [Fact]
+        public void About_shows_the_version_date_and_edition_of_this_build()
+        {
+            var about = new Help_about();
+            about.Show();
+            try
+            {
+                Assert.Equal(version.sw_version_user + version.sw_version_pro, Field<Label>(about, "lab_about_1").Text);
+                Assert.Equal(version.sw_date, Field<Label>(about, "lab_about_2").Text);
+                Assert.Equal("Pro Version", Field<Label>(about, "labGUIversion").Text);
+                Assert.NotNull(Properties.Resources.tab_modul_main_page);
+            }
+            finally { about.Close(); }
+        }
+
+        [Fact]
+        public void A_relay_pulse_reaches_the_relay_as_the_two_commands()
+        {
+            Bench.PowerUp();
+            string stubs = Bench.StubsFolder;
+            string log = Path.Combine(Bench.RunFolder, "relay.log");
+            var relay = Process.Start(Path.Combine(stubs, "relay"), "COM21 " + log);
+            var bench = new Test_devices();
+            try
+            {
+                Assert.True(Bench.Pump(() => File.Exists(Path.Combine(Bench.RunFolder, "COM21")), 5000));
+                bench.Show();
+                Field<Button>(bench, "btnReleOn").PerformClick();
+
+                Assert.True(Bench.Pump(() => File.Exists(log) && File.ReadAllLines(log).Length >= 2, 5000));
+                string[] lines = File.ReadAllLines(log);
+                Assert.Contains("#6464#(01)", lines[0]);
+                Assert.Contains("#6464#(00)", lines[1]);
+                Assert.All(lines, line => Assert.Contains("checksum=ok", line));
+            }
+            finally
+            {
+                bench.Close();
+                relay.Kill();
+                relay.WaitForExit();
+            }
+        }
+    }
+}
