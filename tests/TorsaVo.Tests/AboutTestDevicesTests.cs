@@ -56,5 +56,35 @@ namespace TorsaVo.Tests
                 relay.WaitForExit();
             }
         }
+
+        [Fact]
+        public void The_one_time_automatic_update_flashes_through_the_main_windows_service()
+        {
+            var window = Bench.Start(slaves: 0);
+            string log = Path.Combine(Bench.RunFolder, "relay.log");
+            var relay = Process.Start(Path.Combine(Bench.StubsFolder, "relay"), "COM21 " + log);
+            try
+            {
+                // the image is chosen once in the Update window, as before a bench run
+                UpdateTests.OpenUpdate(window, UpdateTests.Image(0, 2, 7, 1)).Close();
+                Assert.True(Bench.Pump(() => !module_state.blnFWupdate && File.Exists(Path.Combine(Bench.RunFolder, "COM21")), 5000));
+
+                var bench = new Test_devices();
+                bench.Show();
+                Field<Button>(bench, "btnAutoTestOne").PerformClick();
+
+                Assert.True(Bench.Pump(() => Application.OpenForms.OfType<updateFW_endWindow>().Any(), 90000), "no end window");
+                var end = Application.OpenForms.OfType<updateFW_endWindow>().First();
+                Assert.Equal("Update FW OK", Field<Label>(end, "labEndWindow_result").Text);
+                Assert.Equal((0x00020701u).ToString(), new TorsaVo.CanOpen.Sdo().read_sdo(TorsaVo.CanOpen.DataTypes.u32, "0x2000", "0x01", 1000, 1, 0));
+                Assert.Equal(2, File.ReadAllLines(log).Length);   // the power-on pulse
+            }
+            finally
+            {
+                Bench.Stop(window);
+                relay.Kill();
+                relay.WaitForExit();
+            }
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace TorsaVo.Tests
 
         /// <summary>A firmware image as the loader reads it: 202752 bytes, the version in the
         /// four bytes before the last four (most significant at length-5), texts before it.</summary>
-        static string Image(byte major, byte minor, byte patch, byte build)
+        internal static string Image(byte major, byte minor, byte patch, byte build)
         {
             var image = new byte[202752];
             int length = image.Length;
@@ -38,7 +38,7 @@ namespace TorsaVo.Tests
         }
 
         /// <summary>Menu "Update FW", then the image as chosen in the file dialog.</summary>
-        static Update OpenUpdate(mainWindow window, string image)
+        internal static Update OpenUpdate(mainWindow window, string image)
         {
             window.MainMenuStrip.Items.Cast<ToolStripItem>().First(item => item.Text == "Update FW").PerformClick();
             var update = OpenForm<Update>(5000);
