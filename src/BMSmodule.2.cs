@@ -232,6 +232,8 @@ namespace TorsaVo
 
         private void funParamtersSetToDefault()
         {
+            // The request is served once; the flag is cleared first, as the other requests do.
+            BMSwindow_functions_variable.blnSDOwrite_parametersDefault = false;
             // The busy flag brackets all SDO traffic here so other bus users hold off until both
             // transfers end.
             CANopen_define.blnCANopen_busy = true;

@@ -497,31 +497,30 @@ namespace TorsaVo
                 BMSwindow_functions_variable.bln2200_2_change = false;
         
         // The write width depends on the same firmware limit as the read in IOchange_status.
+        string outputs = IOchange_status(BMSwindow_functions_variable.byte2200_2_select, BMSwindow_functions_variable.bool2200_2_state);
+        error_codes written;
         if (versionFW_bmsWindow > 132096)
             {
-                sdo.write(TorsaVo.CanOpen.DataTypes.u16,
+                written = sdo.write(TorsaVo.CanOpen.DataTypes.u16,
                               "0x2200",
                               "0x02",
-                              IOchange_status(BMSwindow_functions_variable.byte2200_2_select, BMSwindow_functions_variable.bool2200_2_state),
+                              outputs,
                               write_timeout, client_ID);
             }
             else
             {
-                sdo.write(TorsaVo.CanOpen.DataTypes.u8,
+                written = sdo.write(TorsaVo.CanOpen.DataTypes.u8,
                               "0x2200",
                               "0x02",
-                              IOchange_status(BMSwindow_functions_variable.byte2200_2_select, BMSwindow_functions_variable.bool2200_2_state),
+                              outputs,
                               write_timeout, client_ID);
             }
 
-                sdo.write(TorsaVo.CanOpen.DataTypes.u8,
-                              "0x2200",
-                              "0x02",
-                              IOchange_status(BMSwindow_functions_variable.byte2200_2_select, BMSwindow_functions_variable.bool2200_2_state),
-                              write_timeout, client_ID);
-            
-            // The labels are refreshed from byteBMSwindow_2200_2 before the buttons are enabled
-            // again.
+            // The labels are refreshed from byteBMSwindow_2200_2, which takes the word the module
+            // accepted, before the buttons are enabled again.
+            ushort outputWord;
+            if (written == error_codes.CO_OK && ushort.TryParse(outputs, out outputWord))
+                BMSwindow_functions_variable.byteBMSwindow_2200_2 = (byte)outputWord;
             updatedIO();
 
                 CANopen_define.blnCANopen_busy = false;

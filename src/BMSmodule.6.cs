@@ -449,7 +449,7 @@ namespace TorsaVo
             string write_text = "";
             // The file name ends in year and month, so all saves in one calendar month append to
             // one file and a new month starts a new file with its own header.
-            string path = System.Environment.CurrentDirectory + "\\log.\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + global_var.strSerialNumberFileName_BMSwindow + global_var.setting_strSysteNameSeparator + "_Lifetime_data_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
+            string path = System.Environment.CurrentDirectory + "\\log\\" + global_var.setting_strSystemName + global_var.setting_strSysteNameSeparator + "_" + global_var.strSerialNumberFileName_BMSwindow + global_var.setting_strSysteNameSeparator + "_Lifetime_data_" + DateTime.Now.ToString("yyyy_MM") + ".csv";
             try
             {
                 // The header row is written only when the monthly file does not exist yet. A

@@ -349,7 +349,9 @@ namespace TorsaVo {
                 parameterValueStr = sdo.read_sdo(DataTypes.u8, "0x2200", "0x02", read_timeout, client_ID);
                 Byte.TryParse(parameterValueStr, out BMSwindow_functions_variable.byteBMSwindow_2200_2);
             }
-  
+            // The output labels show the word just read.
+            updatedIO();
+
             CANopen_define.blnCANopen_busy = false;
         }
         private void funObjectRead_2200_12() {

@@ -320,6 +320,15 @@ namespace TorsaVo
         /// </summary>
         private void funServiceBMSrequests()
         {
+            // a result whose BMS window was closed frees the bus here
+            if ((bmsWindow == null || bmsWindow.IsDisposed)
+                && (paramater_functions.blnParametersReadFinish || global_var.blnErrorStructureDownloadFinish))
+            {
+                paramater_functions.blnParametersReadFinish = false;
+                global_var.blnErrorStructureDownloadFinish = false;
+                CANopen_define.blnCANopen_busy = false;
+            }
+
             if (CANopen_define.blnCANopen_busy || global_var.blnTimeCycleRun
                 || global_var.boolCANbusSynhro_downloadRun || global_var.boolCANbusSynhro_runDownloadError)
                 return;
