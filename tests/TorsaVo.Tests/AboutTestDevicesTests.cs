@@ -14,6 +14,10 @@ namespace TorsaVo.Tests
         static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
+        /// <summary>The relay stand-in, with COM21 in the run folder.</summary>
+        static Process StartRelay(string log) =>
+            Process.Start(new ProcessStartInfo(Path.Combine(Bench.StubsFolder, "relay"), "COM21 " + log) { UseShellExecute = false });
+
         [Fact]
         public void About_shows_the_version_date_and_edition_of_this_build()
         {
@@ -33,9 +37,8 @@ namespace TorsaVo.Tests
         public void A_relay_pulse_reaches_the_relay_as_the_two_commands()
         {
             Bench.PowerUp();
-            string stubs = Bench.StubsFolder;
             string log = Path.Combine(Bench.RunFolder, "relay.log");
-            var relay = Process.Start(Path.Combine(stubs, "relay"), "COM21 " + log);
+            var relay = StartRelay(log);
             var bench = new Test_devices();
             try
             {
@@ -62,7 +65,7 @@ namespace TorsaVo.Tests
         {
             var window = Bench.Start(slaves: 0);
             string log = Path.Combine(Bench.RunFolder, "relay.log");
-            var relay = Process.Start(Path.Combine(Bench.StubsFolder, "relay"), "COM21 " + log);
+            var relay = StartRelay(log);
             try
             {
                 // the image is chosen once in the Update window, as before a bench run
