@@ -39,10 +39,10 @@ namespace TorsaVo.Tests
             Bench.PowerUp();
             string log = Path.Combine(Bench.RunFolder, "relay.log");
             var relay = StartRelay(log);
-            var bench = new Test_devices();
             try
             {
                 Assert.True(Bench.Pump(() => File.Exists(Path.Combine(Bench.RunFolder, "COM21")), 5000));
+                var bench = new Test_devices();
                 bench.Show();
                 Field<Button>(bench, "btnReleOn").PerformClick();
 
@@ -54,7 +54,7 @@ namespace TorsaVo.Tests
             }
             finally
             {
-                bench.Close();
+                Bench.Stop(null);
                 relay.Kill();
                 relay.WaitForExit();
             }
