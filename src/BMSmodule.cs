@@ -423,17 +423,7 @@ namespace TorsaVo {
                         // not present.
                         tabControlBMS.TabPages.Remove(tabInverter);
                     }
-                    // The diagnostic grid is refilled, so the scroll position is saved first and
-                    // restored afterwards. A position of 0 or -1, meaning no rows, is not
-                    // restored.
-                    int firstDisplayedScrollingRowIndex = dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex;
-                    FillDataGridDiagnostic();
-                    if (firstDisplayedScrollingRowIndex > 0)
-                        dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex = firstDisplayedScrollingRowIndex;
-                    fun_parse_show_active_alarm();
-                    update_cell_voltage();
-                    update_battery();
-                    updateTemperature();
+                    funShowDiagnosisData();
                     funGetShow_safetyPLC();
                     // In GUI version 3 the IO tab sits at index 6; in the other versions it is at
                     // index 5.
@@ -588,18 +578,28 @@ namespace TorsaVo {
                 try {
                     fun_selectCorretDiagnosisData_module_change();
                     fun_state_maintance_main_page();
-                    int firstDisplayedScrollingRowIndex = dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex;
-                    FillDataGridDiagnostic();
-                    if (firstDisplayedScrollingRowIndex > 0)
-                        dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex = firstDisplayedScrollingRowIndex;
-                    fun_parse_show_active_alarm();
-                    update_cell_voltage();
-                    update_battery();
-                    updateTemperature();
+                    funShowDiagnosisData();
                 } catch (Exception ex) {
                     writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "funTimer_received_diagnosis_showData  ID= " + client_ID.ToString(), ex.ToString());
                 }
             }
+        }
+        /// <summary>
+        /// Shows the diagnosis of the module: the full list, active alarms, cells, battery and
+        /// temperatures (on a module switch and on each new cycle).
+        /// </summary>
+        private void funShowDiagnosisData() {
+            // The diagnostic grid is refilled, so the scroll position is saved first and
+            // restored afterwards. A position of 0 or -1, meaning no rows, is not
+            // restored.
+            int firstDisplayedScrollingRowIndex = dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex;
+            FillDataGridDiagnostic();
+            if (firstDisplayedScrollingRowIndex > 0)
+                dataGrid_data_diagnostic.FirstDisplayedScrollingRowIndex = firstDisplayedScrollingRowIndex;
+            fun_parse_show_active_alarm();
+            update_cell_voltage();
+            update_battery();
+            updateTemperature();
         }
         /// <summary>
         /// Takes the cell voltages (mV) and the balancing mask (bit n-1 = cell n) from the
