@@ -278,6 +278,9 @@ namespace TorsaVo
                 if (serialNumber.Length > 5)
                     module_state.strMasterSerialNumber = serialNumber;
 
+                if (global_var.boolCANbus_get_all_DMC_code)
+                    funGetAllDMCcode();
+
                 labNumberModules.Text = module_state.numberOfBMS.ToString();
                 labSerialNumber.Text = module_state.strMasterSerialNumber;
                 labStatus.Text = "Connected";
@@ -293,6 +296,21 @@ namespace TorsaVo
                 start_procedure.timeToReadNumberNodesAgain = start_procedure.timeToReadNumberNodesAgainSET;
                 writeFile.funWriteFile_APP_LOG(LOG_ERROR, LOG_MODULE_MAIN, LogError_MainWindow_readNumberOfBMS, 1, "funTimerGetNumberBSMmoduls", ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// Reads each module's DMC code (0x2000:08) once, by the identification tab's rule: a code
+        /// that is empty or starts with '?' is not correct and leaves the diagnosis column empty.
+        /// </summary>
+        private void funGetAllDMCcode()
+        {
+            for (byte id = 1; id <= module_state.numberOfBMS; id++)
+            {
+                string tmpString = sdo.read_sdo(DataTypes.octet_string, "0x2000", "0x08", global_var.SDO_read_timeout_diagnosis, id, 0);
+                string tmpCode = tmpString.Replace("?", "");
+                global_var.strDMCcode[id] = (tmpString.Length == 0 || tmpString[0] == '?') ? "" : tmpCode.Substring(0, Math.Min(16, tmpCode.Length));
+            }
+            global_var.boolCANbus_get_all_DMC_code = false;
         }
 
         /// <summary>

@@ -118,6 +118,8 @@ namespace TorsaVo.Tests
             global_var.intCANbusSynhro_NOK_counter_master = 0;
             global_var.read_deviceState_wrong_answer = 0;
             global_var.read_number_nodes_wrong_answer = 0;
+            global_var.boolCANbus_get_all_DMC_code = true;
+            Array.Clear(global_var.strDMCcode, 0, global_var.strDMCcode.Length);
             Array.Clear(global_var.active_current_errors_saved, 0, global_var.active_current_errors_saved.Length);
             CANopen_define.blnCANopen_busy = false;
             CANopen_define.blnUpdateFWreguest = false;

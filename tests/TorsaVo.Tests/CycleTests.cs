@@ -23,9 +23,10 @@ namespace TorsaVo.Tests
                 Assert.True(Bench.Cycles(2));
                 string[] rows = Rows("*diagnosis_*.csv");
                 Assert.True(rows.Length >= 6);
-                // columns: 6 node id, 12 state, 47 SOC
+                // columns: 4 DMC code, 6 node id, 12 state, 47 SOC
                 string[][] cells = rows.Select(row => row.Split(';')).ToArray();
                 Assert.Equal(new[] { "1", "2", "3" }, cells.Take(3).Select(c => c[5]).ToArray());
+                Assert.Equal(new[] { "DMC0000000004201", "DMC0000000004202", "DMC0000000004203" }, cells.Take(3).Select(c => c[3]).ToArray());
                 Assert.All(cells, c => Assert.Equal("STANDBY", c[11]));
                 Assert.Equal(diagnosis_function.diagnosisSlaveAll[3].parsed.actual.SOC.ToString(),
                              cells.Last(c => c[5] == "3")[46]);
