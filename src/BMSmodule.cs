@@ -420,7 +420,9 @@ namespace TorsaVo {
                     } else {
                         DateTimeGroup.Visible = false;
                         // Slaves never show the inverter tab. Remove does nothing if the tab is
-                        // not present.
+                        // not present; the selection leaves it first (Mono fails on removing the
+                        // selected page).
+                        if (tabControlBMS.SelectedTab == tabInverter) tabControlBMS.SelectedIndex = 0;
                         tabControlBMS.TabPages.Remove(tabInverter);
                     }
                     funShowDiagnosisData();
@@ -461,6 +463,7 @@ namespace TorsaVo {
                                 }
                             }
                         } else {
+                            if (tabControlBMS.SelectedTab == tabInverter) tabControlBMS.SelectedIndex = 0;
                             tabControlBMS.TabPages.Remove(tabInverter);
                         }
                     }

@@ -133,6 +133,7 @@ namespace TorsaVo
             this.dataGrid_basicParameter.Location = new System.Drawing.Point(752, 15);
             this.dataGrid_basicParameter.Name = "dataGrid_basicParameter";
             this.dataGrid_basicParameter.RowHeadersVisible = false;
+            this.dataGrid_basicParameter.RowTemplate.Height = 26;
             this.dataGrid_basicParameter.Size = new System.Drawing.Size(732, 431);
             this.dataGrid_basicParameter.TabIndex = 1;
             // 

@@ -222,7 +222,10 @@ namespace TorsaVo.Tests
                 Until(() => Value(inverter, "Number of OK modules") == "2", "inverter data 0x1F50:06");
                 Assert.Equal("0", Value(inverter, "Number of offline modules"));
 
-                bms = Open(window, 1);
+                bms = Open(window, 1);   // with the inverter tab selected
+                Bench.Pump(() => false, 500);
+                Assert.False(bms.IsDisposed);
+                Assert.Equal(0, tabs.SelectedIndex);
                 Assert.False(tabs.TabPages.Contains(inverterTab), "no inverter tab on a slave");
                 Assert.False(Field<GroupBox>(bms, "DateTimeGroup").Visible, "no clock on a slave");
             }
