@@ -456,8 +456,7 @@ namespace TorsaVo
         }
 
         /// <summary>
-        /// Finish path for an aborted update. It uses endTime_update as last set, which may be from
-        /// an earlier run or still the default value.
+        /// Finish path for an aborted update. The duration runs from the start to now.
         /// </summary>
         public void function_updateFW_end_test_update_not_possible()
         {
@@ -467,6 +466,7 @@ namespace TorsaVo
 
             if (updateFW_variables.domainAgain == false)
             {
+                updateFW_variables.endTime_update = DateTime.Now;
                 updateFW_variables.duration_update = updateFW_variables.endTime_update - updateFW_variables.startTime_update;
                 double duration_time = updateFW_variables.duration_update.TotalSeconds;
                 updateFW_variables.strDurationUpdateFW = duration_time.ToString("0.00");

@@ -104,6 +104,7 @@ namespace TorsaVo.Tests
 
                 Assert.NotNull(end);
                 Assert.Equal("Update FW NOT OK", Field<Label>(end, "labEndWindow_result").Text);
+                Assert.True(updateFW_variables.floatDurationUpdateFW >= 0, "duration of the attempts");
                 Assert.Equal((0x00020510u).ToString(), new Sdo().read_sdo(DataTypes.u32, "0x2000", "0x01", 1000, 1, 0));
                 Assert.Equal("1", new Sdo().read_sdo(DataTypes.u8, "0x1F51", "0x01", 1000, 1, 0));   // never in the bootloader
             }
