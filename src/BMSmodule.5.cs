@@ -513,20 +513,30 @@ namespace TorsaVo
 
             // 0x2000 sub 08 - DMC code
             tmpString = sdo.read_sdo(DataTypes.octet_string, "0x2000", "0x08", global_var.SDO_read_timeout_diagnosis, client_ID, 0);
-            // A first character of '?' (63), or an empty reply, is taken as an unreadable code.
-            // Otherwise every '?' is stripped and at most 16 characters are shown.
-            sbyte bytetime = tmpString.Length > 0 ? (sbyte)tmpString[0] : (sbyte)63;
-            if (bytetime == 63)
+            String tmpStri2 = funDMCcode(tmpString);
+            if (tmpStri2.Length == 0)
             {
                 txtIdent_DMC_CODE.Text = "DMC code not correct";
             }
             else
             {
-                String tmpStri = tmpString.Replace("?","");
-                String tmpStri2 = tmpStri.Substring(0, Math.Min(16, tmpStri.Length));
                 txtIdent_DMC_CODE.Text = tmpStri2;
 
             }
+        }
+
+        /// <summary>
+        /// The DMC code of a 0x2000:08 reply, or "" when it is not correct.
+        /// </summary>
+        internal static string funDMCcode(string tmpString)
+        {
+            // A first character of '?' (63), or an empty reply, is taken as an unreadable code.
+            // Otherwise every '?' is stripped and at most 16 characters are kept.
+            sbyte bytetime = tmpString.Length > 0 ? (sbyte)tmpString[0] : (sbyte)63;
+            if (bytetime == 63)
+                return "";
+            String tmpStri = tmpString.Replace("?","");
+            return tmpStri.Substring(0, Math.Min(16, tmpStri.Length));
         }
 
         private void funGetShow_ProductCode()

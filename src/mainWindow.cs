@@ -299,16 +299,15 @@ namespace TorsaVo
         }
 
         /// <summary>
-        /// Reads each module's DMC code (0x2000:08) once, by the identification tab's rule: a code
-        /// that is empty or starts with '?' is not correct and leaves the diagnosis column empty.
+        /// Reads each module's DMC code (0x2000:08) once, by the identification tab's rule
+        /// (BMSmodule.funDMCcode): a code that is not correct leaves the diagnosis column empty.
         /// </summary>
         private void funGetAllDMCcode()
         {
             for (byte id = 1; id <= module_state.numberOfBMS; id++)
             {
                 string tmpString = sdo.read_sdo(DataTypes.octet_string, "0x2000", "0x08", global_var.SDO_read_timeout_diagnosis, id, 0);
-                string tmpCode = tmpString.Replace("?", "");
-                global_var.strDMCcode[id] = (tmpString.Length == 0 || tmpString[0] == '?') ? "" : tmpCode.Substring(0, Math.Min(16, tmpCode.Length));
+                global_var.strDMCcode[id] = BMSmodule.funDMCcode(tmpString);
             }
             global_var.boolCANbus_get_all_DMC_code = false;
         }
