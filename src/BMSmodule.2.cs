@@ -483,7 +483,7 @@ namespace TorsaVo
                 if (module_state.byteESS_StateMode == module_state.constState_STANDBY)
                 {
                     BMSwindow_functions_variable.blnBMSwindow_reguest_6001_2 = true;
-                    BMSwindow_functions_variable.byteBMSwindow_reguest_6001_2_newState = module_state.constState_ERROR_to_MAINTENANCE;
+                    BMSwindow_functions_variable.byteBMSwindow_reguest_6001_2_newState = module_state.constState_STANDBY_to_MAINTENANCE;
                     module_state.blnFirstDownload = true;
                 }
                 if (module_state.byteESS_StateMode == module_state.constState_ACTIVE)

@@ -336,6 +336,8 @@ namespace TorsaVo
             // refilled through FillDataGridDownloadError while the module is communicating.
             if(global_var.globalData_ErrorStructure_Dictionary)
             {
+                try
+                {
                 // Step to the next record: find the name whose number is one higher. If none
                 // matches, e.g. at the last record, the selection stays where it is.
                 int selectErrorID = saved_error_number[comboBox_SelectSavedError.Text] + 1;
@@ -348,8 +350,8 @@ namespace TorsaVo
                 }
 
                 // Record numbers in saved_error_number are one higher than their index in
-                // errorTable, e.g. record 3 is errorTable[2]. This branch has no try/catch, so an
-                // unknown name or out-of-range index escapes the handler.
+                // errorTable, e.g. record 3 is errorTable[2]. An unknown name or out-of-range
+                // index is logged below.
                 int globalErrorNumber = saved_error_number[comboBox_SelectSavedError.Text] - 1;
                 // Rows are cleared and re-added so the grid shows only the selected record's
                 // key/value pairs; the blank new-row line is suppressed.
@@ -359,6 +361,11 @@ namespace TorsaVo
                 foreach (KeyValuePair<string, string> kvp in global_var.errorTable[globalErrorNumber])
                 {
                     this.dataGridView_download_error.Rows.Add(new string[] { kvp.Key, kvp.Value});
+                }
+                }
+                catch (Exception ex)
+                {
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "button_data_Error_right_Click  ID= " + client_ID.ToString(), ex.ToString());
                 }
             }
             else
@@ -394,6 +401,8 @@ namespace TorsaVo
         {
             if (global_var.globalData_ErrorStructure_Dictionary)
             {
+                try
+                {
                 // Step to the previous record; at record 1 the search looks for 0, finds none and
                 // the selection is unchanged. Because the numbers are bytes, a value of -1 can
                 // never match.
@@ -406,8 +415,8 @@ namespace TorsaVo
                     }
                 }
 
-                // Same one-based to zero-based mapping as the right button; exceptions here are
-                // not caught.
+                // Same one-based to zero-based mapping as the right button; exceptions are logged
+                // below.
                 int globalErrorNumber = saved_error_number[comboBox_SelectSavedError.Text] - 1;
                 dataGridView_download_error.AllowUserToAddRows = false;
                 this.dataGridView_download_error.Rows.Clear();
@@ -415,6 +424,11 @@ namespace TorsaVo
                 foreach (KeyValuePair<string, string> kvp in global_var.errorTable[globalErrorNumber])
                 {
                     this.dataGridView_download_error.Rows.Add(new string[] { kvp.Key, kvp.Value });
+                }
+                }
+                catch (Exception ex)
+                {
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "button_data_Error_left_Click  ID= " + client_ID.ToString(), ex.ToString());
                 }
             }
             else

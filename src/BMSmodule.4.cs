@@ -371,7 +371,7 @@ namespace TorsaVo
         /// <summary>
         /// This reads the current output word of object 0x2200 sub 0x02, then sets or clears only
         /// the bit at the given position and keeps the rest. For example, a read of 5 with position
-        /// 1 and data true gives 7, which is returned as "7".
+        /// 1 and data true gives 7, which is returned as "7". A failed read returns "".
         /// </summary>
         private string IOchange_status(int position, bool data)
         {
@@ -386,15 +386,15 @@ namespace TorsaVo
                 if (versionFW_bmsWindow > 132096)
                 {
                     String tmp = sdo.read_sdo(TorsaVo.CanOpen.DataTypes.u16, "0x2200", "0x02", read_timeout, client_ID);
-                    // If TryParse fails, read_value is set to 0, so the result carries only the
-                    // one bit being set.
-                    ushort.TryParse(tmp, out read_value);
+                    // A failed read returns "", so the caller writes nothing and the other
+                    // outputs keep their state.
+                    if (!ushort.TryParse(tmp, out read_value)) return "";
                 }
                 else
                 {
                     byte read_value_u8;
                     String tmp = sdo.read_sdo(TorsaVo.CanOpen.DataTypes.u8, "0x2200", "0x02", read_timeout, client_ID);
-                    byte.TryParse(tmp, out read_value_u8);
+                    if (!byte.TryParse(tmp, out read_value_u8)) return "";
                     read_value = read_value_u8;
                 }
 
@@ -416,8 +416,8 @@ namespace TorsaVo
                     logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1,
                     "IOchange_status  ID= " + client_ID.ToString(), ex.ToString());
                 catch_exception(ex,global_var.exception_source_IOchange_status);
+                return "";
             }
-            // If an exception was caught, get_value is still 0 and the method returns "0".
             return get_value.ToString();
 
 
@@ -498,8 +498,9 @@ namespace TorsaVo
         
         // The write width depends on the same firmware limit as the read in IOchange_status.
         string outputs = IOchange_status(BMSwindow_functions_variable.byte2200_2_select, BMSwindow_functions_variable.bool2200_2_state);
-        error_codes written;
-        if (versionFW_bmsWindow > 132096)
+        // An empty word means the current outputs could not be read, and nothing is written.
+        error_codes written = error_codes.CO_UNKNOWN;
+        if (outputs != "" && versionFW_bmsWindow > 132096)
             {
                 written = sdo.write(TorsaVo.CanOpen.DataTypes.u16,
                               "0x2200",
@@ -507,7 +508,7 @@ namespace TorsaVo
                               outputs,
                               write_timeout, client_ID);
             }
-            else
+            else if (outputs != "")
             {
                 written = sdo.write(TorsaVo.CanOpen.DataTypes.u8,
                               "0x2200",

@@ -366,7 +366,7 @@ namespace TorsaVo
                     if (tmpStr.Length > 0)
                     {
                         // ushort.Parse throws on text that is not a number. The catch below
-                        // swallows it, and the busy flag is still released after the try.
+                        // logs it, and the busy flag is still released after the try.
                         localBit = ushort.Parse(tmpStr);
                         bool bitset = Convert.ToBoolean(localBit & 0x01);
                         if (bitset == false)
@@ -433,10 +433,9 @@ namespace TorsaVo
                     }
 
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
-
-
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LOG_FUNCTION_BMS_WINDOW_FUNCTION, 1, "funGaugeEnableTest_response  ID= " + client_ID.ToString(), ex.ToString());
                 }
                 CANopen_define.blnCANopen_busy = false;
             }

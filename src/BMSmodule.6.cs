@@ -568,7 +568,8 @@ namespace TorsaVo
         private void fun_show_counters()
         {
             // The scroll position is saved before the rows are rebuilt and restored afterwards, so
-            // a refresh does not jump back to the top. An index of 0 needs no restore.
+            // a refresh does not jump back to the top. An index of 0 needs no restore, and one past
+            // the rows of a shorter re-read is not restored.
             int idx = dataGrid_counters.FirstDisplayedScrollingRowIndex;
 
             // The empty new-row line is turned off so the grid holds exactly one row per
@@ -580,7 +581,7 @@ namespace TorsaVo
             {
                 dataGrid_counters.Rows.Add(new Object[] {row.Key, row.Value});
             }
-            if (idx > 0)
+            if (idx > 0 && idx < dataGrid_counters.Rows.Count)
             {
                 dataGrid_counters.FirstDisplayedScrollingRowIndex = idx;
             }

@@ -238,6 +238,7 @@ namespace TorsaVo {
                         c[i].Text = cell_voltage[i].ToString() + "V";
                     }
                 }
+                pen_back.Dispose(); pen_battery.Dispose(); pen_low.Dispose();
 
             } catch (Exception ex) {
                 writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_BMS, logs_errors.LogError_BMSwindow_panel1Paint, 1, "panel1_Paint" + client_ID.ToString(), ex.ToString());
@@ -248,14 +249,14 @@ namespace TorsaVo {
             try {
                 System.Windows.Forms.TabPage currentTabPage = this.tabControlBMS.TabPages[e.Index];
                 System.Drawing.Color tabBackground = System.Drawing.Color.Blue;
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(tabBackground), e.Bounds);
+                using (var brush = new System.Drawing.SolidBrush(tabBackground)) e.Graphics.FillRectangle(brush, e.Bounds);
                 // Tabs 0 and 1 are drawn red over the blue fill, and the other tabs stay blue.
                 if (e.Index == 0)
                     tabBackground = System.Drawing.Color.Red;
                 else
                     if (e.Index == 1)
                     tabBackground = System.Drawing.Color.Red;
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(tabBackground), e.Bounds);
+                using (var brush = new System.Drawing.SolidBrush(tabBackground)) e.Graphics.FillRectangle(brush, e.Bounds);
                 System.Drawing.Rectangle paddedBounds = e.Bounds;
                 // The selected tab's text is raised 2 px, and the others are lowered 1 px.
                 var yOffset = (e.State == System.Windows.Forms.DrawItemState.Selected) ? -2 : 1;
@@ -285,9 +286,8 @@ namespace TorsaVo {
                     } else {
                         labCurrentStateParameters.ForeColor = System.Drawing.Color.Green;
                     }
-                    // This assumes the grid has one row per profile parameter. With the filtered
-                    // user grid, which has fewer rows, indexing past the end throws and is logged.
-                    for (int i = 0; i < DeviceProfile.array_Parameter.Count(); i++) {
+                    // The grid has one row per profile parameter, or fewer in the filtered user grid.
+                    for (int i = 0; i < DeviceProfile.array_Parameter.Count() && i < dataGrid_Parameters.Rows.Count; i++) {
                         if (module_state.byteState == (byte)module_state.constState_MAINTENANCE) {
                             dataGrid_Parameters.Rows[i].Cells[2].ReadOnly = false;
                         } else {

@@ -219,7 +219,7 @@ static const char *state_name(int s)
 /* 0x6004:01..10; :0B..:10 are time counters that grow while the node runs */
 static uint32_t lifetime_value(const struct node *n, int sub)
 {
-    static const int32_t init[10] = { -5, 41, 2950, 3650, 47200, 58400, 47100, 58300, 1500, 900 };
+    static const int32_t init[10] = { -5, 41, 2950, 3650, 47200, 58400, 47100, 58300, 7000, 900 };
     uint32_t run = (uint32_t)(elapsed() - n->lifetime_t0);
 
     if (sub <= 10)

@@ -162,6 +162,11 @@ namespace TorsaVo.Tests
                 Click(bms, "button_do_relay_2_high");
                 Until(() => Read(DataTypes.u16, "0x2200", "0x02", 2) == "13", "output reaches the module");
                 Until(() => Field<Label>(bms, "label_do_relay_2").Text == "High", "changed output shown");
+                File.WriteAllText(Bench.SilentFile, "2 2200\n");   // the output word can't be read: nothing is written
+                Click(bms, "button_do_output_1_high");
+                Until(() => Field<Button>(bms, "button_do_output_1_high").Enabled, "output click done");
+                File.Delete(Bench.SilentFile);
+                Assert.Equal("13", Read(DataTypes.u16, "0x2200", "0x02", 2));
 
                 // gauge: status and date on the switch, reset through warning_form, enable
                 Tab(bms, 0);
@@ -323,7 +328,7 @@ namespace TorsaVo.Tests
                 Tab(bms, 4);
                 var counters = Field<DataGridView>(bms, "dataGrid_counters");
                 Click(bms, "tabGetCounters");
-                Assert.Equal(new[] { "-5", "15000.0" }, new[] { Value(counters, "Minimum Temperature (degC)"), Value(counters, "Maximum Discharge Current (mA)") });
+                Assert.Equal(new[] { "-5", "70000.0" }, new[] { Value(counters, "Minimum Temperature (degC)"), Value(counters, "Maximum Discharge Current (mA)") });
                 Assert.True(uint.Parse(Value(counters, "Charge Time (sec)")) >= 3600);
                 Click(bms, "tabSaveLifeTime");
                 Assert.Single(Bench.LogFiles("*_Lifetime_data_*.csv"));
