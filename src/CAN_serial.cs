@@ -134,7 +134,8 @@ namespace TorsaVo
         }
 
         /// <summary>
-        /// Always sends "S6\r" whatever selectBaudrate is; the comment lists the rates in order.
+        /// Sends the rate at position selectBaudrate of the list below, for example 2 gives 500k,
+        /// "S6\r".
         /// </summary>
         public void funCAN_USB_tiny_setBautrate(byte selectBaudrate)
         {
@@ -143,7 +144,7 @@ namespace TorsaVo
             //baudrates	1M	800k	500k	250k	125k	100k	50k	20k	10k
             byteCANsendByte[byteCANserial_sendLenght++] = Convert.ToByte('S');
 
-            byteCANsendByte[byteCANserial_sendLenght++] = Convert.ToByte('6');
+            byteCANsendByte[byteCANserial_sendLenght++] = Convert.ToByte((char)('8' - selectBaudrate));
 
             byteCANsendByte[byteCANserial_sendLenght++] = Convert.ToByte('\r');
         }

@@ -27,7 +27,7 @@ namespace TorsaVo
                                    "ObjectType=(?<objtype>0x[\\da-fA-F]{2})\\n" +
                                    "DataType=(?<datatype>(0x[\\da-fA-F]{4})|\\d)\\n" +
                                    "AccessType=(?<accesstype>([row]{2})|(const))\\n" +
-                                   "(DefaultValue=(?<defaultvalue>(\\$NODEID\\+)?((0x[\\da-fA-F]{1,8})|\\d))\\n)?" +
+                                   "(DefaultValue=(?<defaultvalue>(\\$NODEID\\+)?((0x[\\da-fA-F]{1,8})|\\d+))\\n)?" +
                                    "PDOMapping=(?<pdomapping>\\d)";
             // Array and record headers have SubNumber and no DataType, so the normal pattern fails
             // on them and they fall through to here.
@@ -40,7 +40,7 @@ namespace TorsaVo
                                         "ObjectType=(?<objtype>0x[\\da-fA-F]{2})\\n" +
                                         "DataType=(?<datatype>(0x[\\da-fA-F]{4})|\\d)\\n" +
                                         "AccessType=(?<accesstype>([row]{2})|(const))\\n" +
-                                        "(DefaultValue=(?<defaultvalue>(\\$NODEID\\+)?((0x[\\da-fA-F]{1,8})?|\\d))\\n)?" +
+                                        "(DefaultValue=(?<defaultvalue>(\\$NODEID\\+)?((0x[\\da-fA-F]{1,8})?|\\d+))\\n)?" +
                                         "PDOMapping=(?<pdomapping>\\d)\\n" +
                                         "(ObjFlags=(?<objflags>(0x\\d{8})))?";
 
@@ -104,7 +104,7 @@ namespace TorsaVo
         public static string NodeGrpup;
         /// <summary>
         /// Reads the .eds file found by goodEDSFile line by line, and parses a section at each
-        /// empty line. A final section with no trailing blank line is never parsed.
+        /// empty line and at the end of the file.
         /// </summary>
         public void EDS_Read()
         {
@@ -125,13 +125,15 @@ namespace TorsaVo
                     value = "";
                 }
             }
+            if (value != "") regex(value);
 
         }
         
         /// <summary>
         /// Parses the embedded dictionary resource, splitting on CRLF. A section ends when a line's
         /// last character before CRLF makes c one character long. The last character of the string
-        /// is never visited.
+        /// is not visited in the loop; a last section with no empty line after it is parsed with it
+        /// after the loop.
         /// </summary>
         public void EDS_Read_from_resourcee()
         {
@@ -166,6 +168,7 @@ namespace TorsaVo
                     c += b;
                 }
             }
+            if (part + c != "") regex(part + c + str[str.Length - 1]);
         }
 
         /// <summary>

@@ -382,9 +382,12 @@ namespace TorsaVo
 
                     fun_load_FWbin_file_for_updateFW();
                 }
+                fd.Dispose();
             }
             catch (Exception ex30)
             {
+                // A file that can't be read as firmware is not offered for the update.
+                BL_update.Visible = false;
                 writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Load_bin_Click, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex30.ToString());
             }
         }
@@ -426,7 +429,8 @@ namespace TorsaVo
         private void fun_load_FWbin_file_for_updateFW()
         {
             // Any file shorter than 84 bytes makes the trailer reads below throw an index
-            // exception. Callers only catch and log it, and file_info keeps its previous text.
+            // exception. Load_bin_Click logs it and hides the update button, and file_info keeps
+            // its previous text.
             updateFW_variables.filearray = System.IO.File.ReadAllBytes(updateFW_variables.strUpdateFW_PathFileName);
             int length = updateFW_variables.filearray.Length;
 

@@ -283,9 +283,9 @@ namespace TorsaVo
                 updateFW_variables.strUpdateStepLine = "Delete Flash  Timeout counter = " + updateFW_variables.byteDoWhileCounter.ToString() + "     Counter flash - 1 = " + ByteFlashCounter.ToString();
                 writeFile.funWriteFile_Log_updateFW_all_steps("Flash Erase            ", updateFW_variables.strUpdateStepLine);
                 Thread.Sleep(100);
-                // UInt32.Parse throws on an empty or non-numeric reply, and there is no catch
-                // around it.
-                UInt32 uint31flashFW_erase = UInt32.Parse(sdo.read_sdo(DataTypes.u32, "0x2000", "0x01", 10000, mainWindow_define.globalNodeIDforUploadFW, 0));
+                // No answer gives version 0.
+                UInt32 uint31flashFW_erase;
+                UInt32.TryParse(sdo.read_sdo(DataTypes.u32, "0x2000", "0x01", 10000, mainWindow_define.globalNodeIDforUploadFW, 0), out uint31flashFW_erase);
                 updateFW_variables.uint31GlobalData_FWversion_after_eraseFlash = uint31flashFW_erase;
                 updateFW_variables.strUpdateStepLine = "FW version after Erase Flash(2000:1):   " + uint31flashFW_erase.ToString("X");
                 writeFile.funWriteFile_Log_updateFW_all_steps("Flash Erase            ", updateFW_variables.strUpdateStepLine);
@@ -336,9 +336,9 @@ namespace TorsaVo
                         updateFW_variables.strUpdateStepLine = "Start DomainWrite AGAIN because time is to short ";
                         writeFile.funWriteFile_Log_updateFW_all_steps("SDO domain write       ", updateFW_variables.strUpdateStepLine);
 
-                        // Its return value is ignored, and it overwrites the erase duration
-                        // strings.
-                        function_updateFW_delete_flash();
+                        // A failed erase ends the upload here; it has marked the update as not
+                        // possible. It overwrites the erase duration strings.
+                        if (!function_updateFW_delete_flash()) return;
 
                         updateFW_variables.startTime_update_function = DateTime.Now;
 
@@ -387,8 +387,9 @@ namespace TorsaVo
                 writeFile.funWriteFile_Log_updateFW_all_steps("Test after update      ", updateFW_variables.strUpdateStepLine);
             }
 
-            // Throws if 2000:1 does not answer, since Parse receives an empty string.
-            UInt32 read_FW_app_ver_after = UInt32.Parse(sdo.read_sdo(DataTypes.u32, "0x2000", "0x01", 10000, mainWindow_define.globalNodeIDforUploadFW, 0));
+            // No answer from 2000:1 gives version 0.
+            UInt32 read_FW_app_ver_after;
+            UInt32.TryParse(sdo.read_sdo(DataTypes.u32, "0x2000", "0x01", 10000, mainWindow_define.globalNodeIDforUploadFW, 0), out read_FW_app_ver_after);
             updateFW_variables.uint31GlobalData_FWversion_after_uploadFW = read_FW_app_ver_after;
 
             updateFW_variables.strUpdateStepLine = "FW version after upload Write FW file (2000:1):   " + read_FW_app_ver_after.ToString("X");

@@ -47,9 +47,8 @@ namespace TorsaVo.CanOpen
             {
                 UInt32 timestamp;
                 byte safety_last_err_controlpoint_test;
-                // Characters are read with BinaryReader.ReadChar using its default UTF-8 decoding.
-                // Single-byte ASCII text gives 50 bytes, but a multi-byte sequence would take more
-                // bytes and shift the following fields.
+                // Each character of a text field is one byte, so a field always takes its fixed
+                // length, whatever bytes it holds.
                 char byteTemp;
 
                 int i1 = 0;
@@ -81,7 +80,7 @@ namespace TorsaVo.CanOpen
 
                     for (int j = 0; j < 50; j++)
                     {
-                        byteTemp = binReader.ReadChar();
+                        byteTemp = (char)binReader.ReadByte();
                         _error.errNameString += byteTemp.ToString();
                         // Character 37 of the name field also holds the safety reason code.
                         if (j == 36)

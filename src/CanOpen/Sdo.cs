@@ -40,8 +40,8 @@ namespace TorsaVo.CanOpen
             {DataTypes.u8              , new Info(a=>byte.Parse(a)                           , data=>data[0].ToString()                         , 1)},
             {DataTypes.u16             , new Info(a=>UInt16.Parse(a)                         , data=>BitConverter.ToUInt16(data,0).ToString()   , 2)},
             {DataTypes.u32             , new Info(a=>UInt32.Parse(a)                         , data=>BitConverter.ToUInt32(data,0).ToString()   , 4)},
-            {DataTypes.floating_point  , new Info(a=>Int32.Parse(a)                          , data=>BitConverter.ToInt32(data,0).ToString()    , 4)},
-            {DataTypes.visible_string  , new Info(a=>a                                       , data=>Encoding.ASCII.GetString(data)             , 1000)},
+            {DataTypes.floating_point  , new Info(a=>float.Parse(a)                          , data=>BitConverter.ToSingle(data,0).ToString()   , 4)},
+            {DataTypes.visible_string  , new Info(a=>a                                       , data=>Encoding.ASCII.GetString(data).TrimEnd('\0'), 1000)},
             {DataTypes.octet_string    , new Info(a=>a                                       , data=>Encoding.ASCII.GetString(data)             , 1000)},
             {DataTypes.date            , new Info(a=>WritterNotImplemented(a)                , data=>ReaderNotImplemented(data)                 , 0)},
             {DataTypes.time_day        , new Info(a=>WritterNotImplemented(a)                , data=>ReaderNotImplemented(data)                 , 0)},
@@ -107,9 +107,7 @@ namespace TorsaVo.CanOpen
 
 
             string aa = "";
-            // The loop counter is a byte, so text of 256 bytes or more makes it wrap at 255 and
-            // the loop never ends.
-            for (byte z = 0; z < write_buffer.Length; z++) { aa = aa + (z + 1).ToString() + "= " + write_buffer[z].ToString() + "  "; }
+            for (int z = 0; z < write_buffer.Length; z++) { aa = aa + (z + 1).ToString() + "= " + write_buffer[z].ToString() + "  "; }
             debug.debugString(3, aa);
 
 
@@ -354,7 +352,7 @@ namespace TorsaVo.CanOpen
                     }
                     else
                     {
-                        if ((index == 0x2000) && (subindex == 0x7))
+                        if ((index == 0x2000) && (subindex == 0x7) && (kod == error_codes.CO_OK))
                         {
                             returnValue = "";
                             for (byte ee = 0; ee < 12; ee++)
@@ -496,9 +494,7 @@ namespace TorsaVo.CanOpen
                     {
                         devices_variable.endTime_SDOdomain = DateTime.Now;
                         devices_variable.duration_SDOdomain = devices_variable.endTime_SDOdomain - devices_variable.startTime_SDOdomain;
-                        // Only the Seconds and Milliseconds parts are summed, so any whole minutes
-                        // drop out. For 1 min 2.5 s this gives 2.5.
-                        devices_variable.floatDuration_SDOdomain = (float)devices_variable.duration_SDOdomain.Seconds + ((float)devices_variable.duration_SDOdomain.Milliseconds / (float)1000);
+                        devices_variable.floatDuration_SDOdomain = (float)devices_variable.duration_SDOdomain.TotalSeconds;
                     }
 
                     if (blnDebug_SDOdomain) debug.debugString(6, "download time  " + devices_variable.floatDuration_SDOdomain.ToString() + " sec");

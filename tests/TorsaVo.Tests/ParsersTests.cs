@@ -90,5 +90,24 @@ namespace TorsaVo.Tests
             Assert.Equal(233, System.Runtime.InteropServices.Marshal.SizeOf(typeof(size_bms_diagnostic_data_t)));
             Assert.Equal(72, System.Runtime.InteropServices.Marshal.SizeOf(typeof(size_master_to_inverter_t)));
         }
+
+        [Fact]
+        public void A_saved_error_name_field_is_read_as_its_50_bytes_whatever_they_hold()
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write((uint)1700000000); w.Write((ulong)123456); w.Write((byte)5);
+            var name = new byte[50];
+            System.Text.Encoding.ASCII.GetBytes("Overvoltage cell").CopyTo(name, 0);
+            name[20] = 0xE9;   // a leftover byte after the terminator
+            w.Write(name);
+            w.Write((uint)0x20510); w.Write((uint)0x10203); w.Write(new byte[8]);
+            global_var.errorTable[0] = new System.Collections.Generic.Dictionary<string, string>();
+
+            new ErrorProtocol(ms.ToArray());
+
+            Assert.Equal("20510", global_var.errorTable[0]["FW Version (HEX)"]);
+            Assert.Equal("10203", global_var.errorTable[0]["Bootloader Version (HEX)"]);
+        }
     }
 }

@@ -54,6 +54,8 @@ namespace TorsaVo.Tests
 
             can.funCAN_USB_tiny_setBautrate(2);
             Assert.Equal("S6\r", Encoding.ASCII.GetString(CAN_serial.byteCANsendByte, 0, CAN_serial.byteCANserial_sendLenght));
+            can.funCAN_USB_tiny_setBautrate(0);   // 1M
+            Assert.Equal("S8\r", Encoding.ASCII.GetString(CAN_serial.byteCANsendByte, 0, CAN_serial.byteCANserial_sendLenght));
         }
     }
 }

@@ -77,6 +77,15 @@ namespace TorsaVo.Tests
                 Assert.Equal((0x00020611u).ToString(), new Sdo().read_sdo(DataTypes.u32, "0x2000", "0x01", 1000, 1, 0));
                 // the modules are searched again after the update
                 Assert.True(Bench.Pump(() => start_procedure.blnStartProcedureFinish && !module_state.blnFWupdate, 20000));
+
+                // a node that doesn't answer 0x2000:01 after the erase and the upload still ends
+                end.Close();
+                update = OpenUpdate(window, Image(0, 2, 7, 18));
+                File.WriteAllText(Bench.SilentFile, "1 2000\n");
+                end = Flash(update);
+                File.Delete(Bench.SilentFile);
+                Assert.NotNull(end);
+                Assert.Equal((0x00020712u).ToString(), new Sdo().read_sdo(DataTypes.u32, "0x2000", "0x01", 1000, 1, 0));
             }
             finally { Bench.Stop(window); }
         }
