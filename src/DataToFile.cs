@@ -1433,13 +1433,15 @@ namespace TorsaVo
 
         }
         /// <summary>
-        /// This has no try/catch. A failure to open or write the error file throws to the caller,
-        /// which also includes the catch blocks that call it to report other failures.
+        /// As in the info log, a failure to open or write the error file is dropped, so the catch
+        /// blocks that call it to report other failures go on.
         /// </summary>
         public void funWriteFile_APP_LOG_error(byte selectTypeError, byte selectModuleError, int selectFunctionError, int typeErrorError, string testWriteError, string exceptionError)
         {
             write_file_functions.fileDataLine = "";
 
+            try
+            {
             using (System.IO.StreamWriter outputFile = System.IO.File.AppendText(global_var.strFileName_APPerror))
             {
                 write_file_functions.fileDataLine = DateTime.Now.ToString("dd.MM.yyyy") + write_file_functions.strExcelSeparator;
@@ -1475,6 +1477,10 @@ namespace TorsaVo
                 // stack trace, split one entry over several lines of the file.
                 write_file_functions.fileDataLine = write_file_functions.fileDataLine + exceptionError + write_file_functions.strExcelSeparator;
                 outputFile.WriteLine(write_file_functions.fileDataLine);
+            }
+            }
+            catch
+            {
             }
         }
 
@@ -1520,8 +1526,7 @@ namespace TorsaVo
 
             try
             {
-                // When the file is missing, only the header is written and the call adds no data
-                // row. The first measurement of a day is therefore lost.
+                // When the file is missing, the header is written first and the data row follows.
                 if (!File.Exists(strFileName))
                 {
                     using (System.IO.StreamWriter outputFile = System.IO.File.AppendText(strFileName))
@@ -1557,7 +1562,6 @@ namespace TorsaVo
                         outputFile.WriteLine(write_file_functions.fileDataLine);
                     }
                 }
-                else
                 {
                     using (System.IO.StreamWriter outputFile = System.IO.File.AppendText(strFileName))
                     {

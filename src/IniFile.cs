@@ -449,6 +449,9 @@ namespace TorsaVo
                 IniFile Ini = new IniFile(currentPath + @"\Settings.ini");
                 string configPath = currentPath + @"\Settings.ini";
 
+                // Every setting holds its default until it is read, so a parse that fails part way
+                // leaves defaults, not empty values, in the settings not yet read.
+                settings_ini_default_value();
                 // On a first run the defaults are written and the method goes on to read them
                 // back, so the code below also covers the fresh file.
                 if (!File.Exists(configPath))
@@ -558,24 +561,23 @@ namespace TorsaVo
             }
             catch (Exception ex)
             {
-                // These fallbacks swap the values used on success: domain USB 100 and LAN 1000,
-                // SDO USB 500 and LAN 2000. They only fill fields that are still 0 when the parse
-                // fails.
+                // The same fallbacks as on success. They only fill fields that are still 0 when the
+                // parse fails.
                 if (global_var.setting_intTime_TimeOut_read_domain_USB == 0)
-                    global_var.setting_intTime_TimeOut_read_domain_USB = 100;
+                    global_var.setting_intTime_TimeOut_read_domain_USB = 500;
 
                 if (global_var.setting_intTime_TimeOut_read_domain_LAN == 0)
-                    global_var.setting_intTime_TimeOut_read_domain_LAN = 1000;
+                    global_var.setting_intTime_TimeOut_read_domain_LAN = 2000;
 
                 if (global_var.setting_intTime_TimeOut_read_SDO_USB == 0)
-                    global_var.setting_intTime_TimeOut_read_SDO_USB = 500;
+                    global_var.setting_intTime_TimeOut_read_SDO_USB = 100;
 
                 if (global_var.setting_intTime_TimeOut_read_SDO_LAN == 0)
-                    global_var.setting_intTime_TimeOut_read_SDO_LAN = 2000;
+                    global_var.setting_intTime_TimeOut_read_SDO_LAN = 1000;
 
                 writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_INI_FILE, logs_errors.LOG_ERROR_INI_FILE_read_setup_ini_file, 1, "read_setup_ini_file", ex.ToString());
                 // Rewrites Settings.ini from the current globals, so settings that parsed before
-                // the failure are kept, and the rest are stored with whatever values they held.
+                // the failure are kept, and the rest are stored with their default values.
                 write_setup_ini_file();
                 return logs_errors.funErrorCode.FUN_NOK;
             }

@@ -26,7 +26,7 @@ namespace TorsaVo
             Application.SetCompatibleTextRenderingDefault(false);
             
             // Always opens the USB link on port 81 at startup, whatever connection type the
-            // settings choose; only the close path depends on that setting.
+            // settings choose; it is closed at the end with either type.
             global_var.intCANopenCommunicationResponse = DLL_USB.open_connection(81);
 
             /* Run main form */
@@ -34,7 +34,7 @@ namespace TorsaVo
 
             /* When mainForm is closed following instructions are executed */
             DataToFile WriteToLog = new DataToFile();
-            // Closes only the transport that matches the configured type; any other value closes
+            // Closes the transport that matches the configured type; any other value closes
             // neither library.
             if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_USB)
             {
@@ -47,6 +47,8 @@ namespace TorsaVo
             {
                 WriteToLog.funWriteFile_APP_LOG(logs_errors.LOG_INFO, logs_errors.LOG_MODULE_MAIN, 0, 0, "end application: CLOSE LAN connection  ", "");
                 DLL_LAN.close_connection();
+                // The USB link opened at startup is closed as well.
+                DLL_USB.close_connection();
             }
             
         }

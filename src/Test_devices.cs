@@ -196,8 +196,7 @@ namespace TorsaVo
 
                         if (timerMoreUpdateRun == 850)
                         {
-                            // The cycle count is not reset when the run restarts, so a restart
-                            // continues from the number already reached.
+                            // The cycle count goes back to 0 only when the button starts a new run.
                             timerMoreUpdateCyclerRun++;
                             // The counter restarts at 1 rather than 0, so the check above still
                             // sees a running sequence. The next relay pulse then comes at tick 4,
@@ -272,6 +271,7 @@ namespace TorsaVo
         private void btnAutoUpdateTest_Click(object sender, EventArgs e)
         {
             timerMoreUpdateRun  = 1;
+            timerMoreUpdateCyclerRun = 0;
             // The manual group and both auto buttons are hidden while a sequence runs. This keeps
             // the operator from starting a second sequence over the same counters.
             groupBox1.Visible = false;

@@ -114,7 +114,10 @@ namespace TorsaVo
             }
             catch (Exception ex)
             {
-
+                result = funErrorCode.FUN_NOK;
+                writeFile.funWriteFile_APP_LOG(LOG_ERROR, LogModule_MainFunction,
+                    LogError_MainWindow_Functions_setFileNames, 1,
+                    "funMainWindow_setFileNames_serialNumber", ex.ToString());
             }
             return result;
 
@@ -332,7 +335,7 @@ namespace TorsaVo
 
             diagnosis_function.endTime_delayDownload = DateTime.Now;
             diagnosis_function.duration_delayDownload = diagnosis_function.endTime_delayDownload - diagnosis_function.startTime_delayDownload;
-            diagnosis_function.floatDuration_delayDownload = diagnosis_function.duration_delayDownload.Milliseconds;
+            diagnosis_function.floatDuration_delayDownload = diagnosis_function.duration_delayDownload.TotalMilliseconds;
 
             diagnosis_function.startTime_allModuls = DateTime.Now;
 
@@ -426,7 +429,7 @@ namespace TorsaVo
                 // 1 * 1000 + 250 = 1250.
                 diagnosis_function.floatDuration_allModuls_max = (diagnosis_function.duration_allModuls.Seconds * 1000) + diagnosis_function.duration_allModuls.Milliseconds;
             }
-            diagnosis_function.floatDuration_allModuls_current = diagnosis_function.duration_allModuls.Milliseconds;
+            diagnosis_function.floatDuration_allModuls_current = diagnosis_function.duration_allModuls.TotalMilliseconds;
 
             // This end flag is set last, after every result and timing value is stored, so code
             // that waits on it sees a finished cycle.

@@ -193,9 +193,8 @@ namespace TorsaVo
             }
             catch (Exception e)
             {
-                // Errors such as a length under 2 or out-of-range indexes are swallowed and
-                // reported as FUN_OK.
-                return logs_errors.funErrorCode.FUN_OK; ;
+                // Errors such as a length under 2 or out-of-range indexes are reported as FUN_NOK.
+                return logs_errors.funErrorCode.FUN_NOK;
             }
         }
         /// <summary>

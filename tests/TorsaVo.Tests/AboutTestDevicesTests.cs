@@ -51,6 +51,13 @@ namespace TorsaVo.Tests
                 Assert.Contains("#6464#(01)", lines[0]);
                 Assert.Contains("#6464#(00)", lines[1]);
                 Assert.All(lines, line => Assert.Contains("checksum=ok", line));
+
+                // the multi-cycle run, started again after a run that did all its cycles, runs its cycles anew
+                var run = typeof(Test_devices).GetField("timerMoreUpdateRun", BindingFlags.Instance | BindingFlags.NonPublic);
+                typeof(Test_devices).GetField("timerMoreUpdateCyclerRun", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bench, 1000);
+                Field<Button>(bench, "btnAutoUpdateTest").PerformClick();
+                Assert.True(Bench.Pump(() => (int)run.GetValue(bench) >= 3, 2000), "cycle started");
+                bench.Close();
             }
             finally
             {

@@ -65,6 +65,15 @@ namespace TorsaVo.Tests
             ini.Write("BMS name", "bench", "SYSTEM");
             Assert.Equal("bench", ini.Read("BMS name", "SYSTEM"));
             Assert.Contains("BMS name=bench", File.ReadAllText(Path.Combine(Bench.RunFolder, "Settings.ini")));
+
+            // an empty first value: the file keeps a value for every key, and the timeouts are those of a good read
+            ini.Write("Master Page Refresh Time", "", "TIMES");
+            global_var.setting_intTime_TimeOut_read_domain_USB = 0;
+            global_var.setting_intTime_TimeOut_read_SDO_USB = 0;
+            new IniFile().read_setup_ini_file();
+            Assert.Equal(new uint[] { 500, 100 }, new[] { global_var.setting_intTime_TimeOut_read_domain_USB, global_var.setting_intTime_TimeOut_read_SDO_USB });
+            Assert.NotEqual("", ini.Read("Diagnosis File", "PATHS"));
+            Assert.NotEqual("", ini.Read("BMS name", "SYSTEM"));
         }
 
         [Fact]
