@@ -350,7 +350,7 @@ namespace TorsaVo
 
             diagnosis_function.endTime_inverterData = DateTime.Now;
             diagnosis_function.duration_inverterData = diagnosis_function.endTime_inverterData - diagnosis_function.startTime_inverterData;
-            diagnosis_function.floatDuration_inverterData = diagnosis_function.duration_inverterData.Milliseconds;
+            diagnosis_function.floatDuration_inverterData = diagnosis_function.duration_inverterData.TotalMilliseconds;
 
             Thread.Sleep(5);
 
@@ -390,7 +390,7 @@ namespace TorsaVo
             diagnosis_function.threadMasterDiagnosisTransferFinish = true;
             diagnosis_function.endTime_masterData = DateTime.Now;
             diagnosis_function.duration_masterData = diagnosis_function.endTime_masterData - diagnosis_function.startTime_masterData;
-            diagnosis_function.floatDuration_masterData = diagnosis_function.duration_masterData.Milliseconds;
+            diagnosis_function.floatDuration_masterData = diagnosis_function.duration_masterData.TotalMilliseconds;
 
             Thread.Sleep(5);
             /// slaves 
@@ -427,7 +427,7 @@ namespace TorsaVo
                 diagnosis_function.maxDuration_allModuls = diagnosis_function.duration_allModuls;
                 // The peak time is kept in milliseconds. For example, a cycle of 1 s 250 ms gives
                 // 1 * 1000 + 250 = 1250.
-                diagnosis_function.floatDuration_allModuls_max = (diagnosis_function.duration_allModuls.Seconds * 1000) + diagnosis_function.duration_allModuls.Milliseconds;
+                diagnosis_function.floatDuration_allModuls_max = diagnosis_function.duration_allModuls.TotalMilliseconds;
             }
             diagnosis_function.floatDuration_allModuls_current = diagnosis_function.duration_allModuls.TotalMilliseconds;
 
@@ -505,7 +505,7 @@ namespace TorsaVo
                 errorData_function.duration_errorData = errorData_function.endTime_errorData - errorData_function.startTime_errorData;
                 // The duration is given in seconds with fractions. For example, 2 s 340 ms gives 2
                 // + 340 / 1000 = 2.34.
-                errorData_function.floatDuration_errorData = (float)(errorData_function.duration_errorData.Seconds + ((float)errorData_function.duration_errorData.Milliseconds / (float)1000.0));
+                errorData_function.floatDuration_errorData = (float)errorData_function.duration_errorData.TotalSeconds;
                 if (debug.blnDebug_errorData)
                 {
                     debug.debugString(14, "Duration  download erorData " + errorData_function.floatDuration_errorData.ToString() + " sec");
@@ -605,7 +605,7 @@ namespace TorsaVo
                 }
                 paramater_functions.endTime_parameters = DateTime.Now;
                 paramater_functions.duration_parameters = paramater_functions.endTime_parameters - paramater_functions.startTime_parameter;
-                paramater_functions.floatDuration_parameters = (float)(paramater_functions.duration_parameters.Seconds + ((float)paramater_functions.duration_parameters.Milliseconds / (float)1000.0));
+                paramater_functions.floatDuration_parameters = paramater_functions.duration_parameters.TotalSeconds;
                 paramater_functions.blnParametersReadFinish = true;
                 // The download-run flag is cleared only on success. After an exception it stays
                 // set.
