@@ -11,9 +11,9 @@ using Xunit;
 namespace TorsaVo.Tests
 {
     /// <summary>
-    /// The BMS window's jobs (issues 5, 6, 7) against the device stand-in, opened from the main
-    /// window's module table. Tabs: 0 BMS system, 1 module info, 2 parameters, 3 saved errors,
-    /// 4 lifetime, 5 diagnosis, 6 service, 7 inverter (master only).
+    /// The BMS window's jobs (live view, states, parameters, saved errors, lifetime) against the
+    /// device stand-in, opened from the main window's module table. Tabs: 0 BMS system, 1 module
+    /// info, 2 parameters, 3 saved errors, 4 lifetime, 5 diagnosis, 6 service, 7 inverter (master only).
     /// </summary>
     public class BMSwindowTests
     {
