@@ -240,7 +240,7 @@ namespace TorsaVo
                         sdo_value = sdo.read_sdo(DataTypes.u32, "0x1F57", "0x01", read_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
                         // Six reads in a row with a nonzero SDO result abort the update; any
                         // success resets the count.
-                        if (CANopen_define.sdo_read_return_value != 0)
+                        if (CANopen_define.sdo_read_return_value != error_codes.CO_OK)
                         {
                             declareBuffer++;
                             if (declareBuffer > 5)
@@ -330,7 +330,7 @@ namespace TorsaVo
                     updateFW_variables.floatUpdateTime_writeDomain = updateFW_variables.duration_time_update_function;
                     // Under 9 s or a nonzero result counts as a failed upload. Flash is erased
                     // again and the upload repeated once. The second result is only logged.
-                    if ((updateFW_variables.duration_time_update_function < 9) || ((UInt32)CANopen_define.sdo_domain_write_return_value != 0))
+                    if ((updateFW_variables.duration_time_update_function < 9) || (CANopen_define.sdo_domain_write_return_value != error_codes.CO_OK))
                     {
                         Thread.Sleep(500);
                         updateFW_variables.strUpdateStepLine = "Start DomainWrite AGAIN because time is to short ";

@@ -275,7 +275,7 @@ namespace TorsaVo.CanOpen
                         // before the last one, from 0 to 2.
                         if (module_state.numberOfBMS > 0)
                         {
-                            if ((int)kod != 0)
+                            if (kod != error_codes.CO_OK)
                             {
                                 countZero = countZero + 1;
 
@@ -289,7 +289,7 @@ namespace TorsaVo.CanOpen
                                 }
 
 
-                                if ((int)kod != 0)
+                                if (kod != error_codes.CO_OK)
                                 {
                                     countZero = countZero + 1;
                                     if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_USB)
@@ -336,7 +336,7 @@ namespace TorsaVo.CanOpen
 
 
                     //for special sdo
-                    if (data_type != "0x000A")
+                    if (data_type != DataTypes.octet_string)
                     {
 
                         if (kod == error_codes.CO_OK)
@@ -596,7 +596,7 @@ namespace TorsaVo.CanOpen
                 CANopen_define.sdo_domain_write_return_value = kod;
 
 
-                if ((int)kod != 0)
+                if (kod != error_codes.CO_OK)
                 {
                     throw new Exception("Writing index: " + index_hex + " subuindex: " + subindex_hex + " \nreturn code: " + new ReturnCodes(kod).toString() + " PROBLEM");
                 }
@@ -623,7 +623,7 @@ namespace TorsaVo.CanOpen
             }
 
 
-            if ((int)kod != 0)
+            if (kod != error_codes.CO_OK)
             {
                 throw new Exception("Can not set communication return code: " + new ReturnCodes(kod).toString());
             }
