@@ -206,7 +206,7 @@ namespace TorsaVo
 
             for (int pos = 0; pos < len; pos++)
             {
-                crc ^= (ushort)buf[pos];    // XOR byte into least sig. byte of crc
+                crc ^= buf[pos];    // XOR byte into least sig. byte of crc
 
                 for (int i = 8; i != 0; i--)
                 {    // Loop over each bit
@@ -232,7 +232,7 @@ namespace TorsaVo
 
             for (int pos = 0; pos < len; pos++)
             {
-                crc ^= (ushort)buf[pos];    // XOR byte into least sig. byte of crc
+                crc ^= buf[pos];    // XOR byte into least sig. byte of crc
 
                 for (int i = 8; i != 0; i--)
                 {    // Loop over each bit

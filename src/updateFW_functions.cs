@@ -82,12 +82,12 @@ namespace TorsaVo
 
                 // Requests state 11 through 6001:2, then confirms it through 6001:1. One retry is
                 // allowed before giving up.
-                sdo.write(DataTypes.u8, "0x6001", "0x0002", "11", write_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
+                sdo.write(DataTypes.u8, "0x6001", "0x0002", "11", write_timeout, mainWindow_define.globalNodeIDforUploadFW, 0x00);
                 updateFW_variables.strUpdateStepLine = "Write Maintenance state.     Result =" + CANopen_define.sdo_write_return_value;
                 writeFile.funWriteFile_Log_updateFW_all_steps("To Bootloader mode     ", updateFW_variables.strUpdateStepLine);
 
                 Thread.Sleep(500);
-                sdo_value = sdo.read_sdo(DataTypes.u8, "0x6001", "0x01", read_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, (UInt32)0);
+                sdo_value = sdo.read_sdo(DataTypes.u8, "0x6001", "0x01", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                 if (sdo_value == "11")
                 {
                     updateFW_variables.strUpdateStepLine = "Correct ESS STATE (6001:1) =" + sdo_value;
@@ -96,12 +96,12 @@ namespace TorsaVo
                 else
                 {
                     Thread.Sleep(500);
-                    sdo.write(DataTypes.u8, "0x6001", "0x0002", "11", write_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
+                    sdo.write(DataTypes.u8, "0x6001", "0x0002", "11", write_timeout, mainWindow_define.globalNodeIDforUploadFW, 0x00);
                     updateFW_variables.strUpdateStepLine = "AGAIN Write Maintenance state.     Result =" + CANopen_define.sdo_write_return_value;
                     writeFile.funWriteFile_Log_updateFW_all_steps("To Bootloader mode     ", updateFW_variables.strUpdateStepLine);
 
                     Thread.Sleep(200);
-                    sdo_value = sdo.read_sdo(DataTypes.u8, "0x6001", "0x01", read_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, (UInt32)0);
+                    sdo_value = sdo.read_sdo(DataTypes.u8, "0x6001", "0x01", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                     updateFW_variables.strUpdateStepLine = "AGAIN ESS STATE (6001:1) =" + sdo_value;
                     writeFile.funWriteFile_Log_updateFW_all_steps("To Bootloader mode     ", updateFW_variables.strUpdateStepLine);
 
@@ -118,7 +118,7 @@ namespace TorsaVo
             Thread.Sleep(300);
             // Writing 0 to 1F51:1 is the command sent to enter bootloader; the loop below polls
             // until bit 16 is set.
-            sdo.write(DataTypes.u8, "0x1F51", "0x01", "0", write_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
+            sdo.write(DataTypes.u8, "0x1F51", "0x01", "0", write_timeout, mainWindow_define.globalNodeIDforUploadFW, 0x00);
             updateFW_variables.strUpdateStepLine = "Write 0x1F51:1 --> 0.     Result =" + CANopen_define.sdo_write_return_value;
             writeFile.funWriteFile_Log_updateFW_all_steps("To Bootloader mode     ", updateFW_variables.strUpdateStepLine);
             Thread.Sleep(200);
@@ -174,7 +174,7 @@ namespace TorsaVo
                 }
                 catch (System.Exception ex)
                 {
-                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_ToBootloader, (byte)1, "To Bootloader", ex.ToString());
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_ToBootloader, 1, "To Bootloader", ex.ToString());
                     MessageBox.Show("update FW  -- read 1000:0 ");
                     updateFW_variables.updateFlashOK = false;
                 }
@@ -221,7 +221,7 @@ namespace TorsaVo
                 updateFW_variables.bootloaderState = "Deleting flash";
                 Thread.Sleep(200);
                 // Writing 3 to 1F51:1 starts the erase. Status is then polled on 1F57:1.
-                sdo.write(DataTypes.u8, "0x1F51", "0x01", "3", write_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
+                sdo.write(DataTypes.u8, "0x1F51", "0x01", "3", write_timeout, mainWindow_define.globalNodeIDforUploadFW, 0x00);
                 updateFW_variables.strUpdateStepLine = "Delete Flash - write 0x1F51:1 --> 3.  Result =" + CANopen_define.sdo_write_return_value;
                 writeFile.funWriteFile_Log_updateFW_all_steps("Flash Erase            ", updateFW_variables.strUpdateStepLine);
 
@@ -237,7 +237,7 @@ namespace TorsaVo
                     try
                     {
                         Thread.Sleep(300);
-                        sdo_value = sdo.read_sdo(DataTypes.u32, "0x1F57", "0x01", read_timeout, (byte)mainWindow_define.globalNodeIDforUploadFW, 0x00);
+                        sdo_value = sdo.read_sdo(DataTypes.u32, "0x1F57", "0x01", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0x00);
                         // Six reads in a row with a nonzero SDO result abort the update; any
                         // success resets the count.
                         if (CANopen_define.sdo_read_return_value != error_codes.CO_OK)
@@ -274,7 +274,7 @@ namespace TorsaVo
                     catch (System.Exception ex)
                     {
                         updateFW_variables.updateFlashOK = false;
-                        writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_readFlashStatusBit, (byte)1, "read Flash status bit", ex.ToString());
+                        writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_readFlashStatusBit, 1, "read Flash status bit", ex.ToString());
 
                     }
 
@@ -318,7 +318,7 @@ namespace TorsaVo
                     // transfer.
                     updateFW_variables.startTime_update_function = DateTime.Now;
 
-                    sdo.writeDomain(DataTypes.domain, "0x1F50", "0x01", updateFW_variables.filearray, 5000, (byte)mainWindow_define.globalNodeIDforUploadFW, (UInt32)202752);
+                    sdo.writeDomain(DataTypes.domain, "0x1F50", "0x01", updateFW_variables.filearray, 5000, mainWindow_define.globalNodeIDforUploadFW, 202752);
                     updateFW_variables.writeSDOdomain_FW = CANopen_define.sdo_domain_write_return_value;
                     updateFW_variables.strUpdateStepLine = "Domain Write Result = " + CANopen_define.sdo_domain_write_return_value.ToString();
                     writeFile.funWriteFile_Log_updateFW_all_steps("SDO domain write       ", updateFW_variables.strUpdateStepLine);
@@ -343,7 +343,7 @@ namespace TorsaVo
                         updateFW_variables.startTime_update_function = DateTime.Now;
 
                         Thread.Sleep(500);
-                        sdo.writeDomain(DataTypes.domain, "0x1F50", "0x01", updateFW_variables.filearray, 5000, (byte)mainWindow_define.globalNodeIDforUploadFW, (UInt32)202752);
+                        sdo.writeDomain(DataTypes.domain, "0x1F50", "0x01", updateFW_variables.filearray, 5000, mainWindow_define.globalNodeIDforUploadFW, 202752);
                         updateFW_variables.writeSDOdomain_FW = CANopen_define.sdo_domain_write_return_value;
                         updateFW_variables.strUpdateStepLine = "AGAIN Domain Write Result = " + CANopen_define.sdo_domain_write_return_value.ToString();
                         writeFile.funWriteFile_Log_updateFW_all_steps("SDO domain write       ", updateFW_variables.strUpdateStepLine);
@@ -356,7 +356,7 @@ namespace TorsaVo
                 catch (System.Exception ex)
                 {
                     updateFW_variables.updateFlashOK = false;
-                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_UploadingFW, (byte)1, "Uploading FW", ex.ToString());
+                    writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader_UploadingFW, 1, "Uploading FW", ex.ToString());
                     MessageBox.Show(ex.Message);
                     updateFW_variables.writeSDOdomain_FW = CANopen_define.sdo_domain_write_return_value;
                     updateFW_variables.strUpdateStepLine = "ERROR by WriteDomain = " + CANopen_define.sdo_domain_write_return_value.ToString();

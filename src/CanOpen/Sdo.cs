@@ -200,7 +200,7 @@ namespace TorsaVo.CanOpen
             if (global_var.setting_blnTool_saveWriteSDO)
             {
                 write_file_functions.fileDataLineExternWrite = sdoNum.ToString() + write_file_functions.strExcelSeparator;
-                write_file_functions.fileDataLineExternWrite = write_file_functions.fileDataLineExternWrite + devices_variable.strDeviceFWversion[(int)sdoNum] + write_file_functions.strExcelSeparator;
+                write_file_functions.fileDataLineExternWrite = write_file_functions.fileDataLineExternWrite + devices_variable.strDeviceFWversion[sdoNum] + write_file_functions.strExcelSeparator;
                 write_file_functions.fileDataLineExternWrite = write_file_functions.fileDataLineExternWrite + index_hex + write_file_functions.strExcelSeparator;
                 write_file_functions.fileDataLineExternWrite = write_file_functions.fileDataLineExternWrite + subindex.ToString() + write_file_functions.strExcelSeparator;
                 write_file_functions.fileDataLineExternWrite = write_file_functions.fileDataLineExternWrite + data_type + write_file_functions.strExcelSeparator;
