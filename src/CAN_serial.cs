@@ -114,8 +114,7 @@ namespace TorsaVo
             strCANserial_sendString = "t";
             fun_CAN_message_add_ID(funCode_16bitNode);
 
-           byte[] sdo_command_index = new byte[2];
-            sdo_command_index =  BitConverter.GetBytes(command_index);
+           byte[] sdo_command_index = BitConverter.GetBytes(command_index);
 
             fun_CAN_message_add_byte(command_byte);
             fun_CAN_message_add_byte(sdo_command_index[0]);

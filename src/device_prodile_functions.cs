@@ -65,10 +65,9 @@ namespace TorsaVo
             // Turns backslashes into dots, for example Group\1000\01 becomes Group.1000.01, so
             // paths can be split on '.'.
             string temppath = "";
-            string text = locfullPath;
-            for (int i = 0; i < text.Length; i++)
+            for (int i = 0; i < locfullPath.Length; i++)
             {
-                char c = text[i];
+                char c = locfullPath[i];
                 if ( c == '\\')
                     temppath = temppath + ".";
                 else
@@ -91,10 +90,9 @@ namespace TorsaVo
             // Counts dots after fun_eds_correct_full_path_name, for example Group.1000.01 gives 2.
             // A dot already inside a name also counts.
             int numberOfSeparators = 0;
-            string text = locfullPath;
-            for (int i = 0; i < text.Length; i++)
+            for (int i = 0; i < locfullPath.Length; i++)
             {
-                char c = text[i];
+                char c = locfullPath[i];
                 if (c == '.')
                     numberOfSeparators++;
             }

@@ -154,7 +154,7 @@ namespace TorsaVo
             funModbusRTU_add_uint16(numberRegister);
             // The CRC covers the six bytes written so far and is appended by ModRTU_send_CRC
             // itself, bringing the length to 8.
-            string crc_send = ModRTU_send_CRC(byteRS485sendByte, 6).ToString("X");
+            ModRTU_send_CRC(byteRS485sendByte, 6);
             return logs_errors.funErrorCode.FUN_OK;
 
         }

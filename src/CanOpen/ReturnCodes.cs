@@ -95,8 +95,7 @@ namespace TorsaVo.CanOpen
         {
             try
             {
-                string ret = Codes[error];
-                return ret;
+                return Codes[error];
             }
             catch
             {
