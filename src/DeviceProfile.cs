@@ -93,10 +93,9 @@ namespace TorsaVo
                 eds.objFlags = normalsubobj.Groups["objflags"].Value.ToString();
                 CanObjectEDS tmpObjEds = array_EDS[array_EDS.Count - 1];
                 tmpObjEds.sub.Add(eds);
-                int k = array_EDS.Count - 1;
                 // The struct is copied out of the list, but sub is a reference, so the Add already
                 // reached the stored list; writing the copy back keeps the other fields unchanged.
-                array_EDS[(k)] = tmpObjEds;
+                array_EDS[array_EDS.Count - 1] = tmpObjEds;
             }
 
         }
@@ -111,7 +110,6 @@ namespace TorsaVo
             array_EDS.Clear();
             string path = goodEDSFile();
             string value = "";
-            DeviceProfile getEDS = new DeviceProfile();
             foreach (string line in System.IO.File.ReadLines(path))
             {
 
@@ -138,9 +136,6 @@ namespace TorsaVo
         public void EDS_Read_from_resourcee()
         {
             array_EDS.Clear();
-            string changeLine = "";
-           
-            DeviceProfile getEDS = new DeviceProfile();
             string str = Properties.Resources.TELMEMEX;
 
             int i;
@@ -177,7 +172,6 @@ namespace TorsaVo
         private string goodEDSFile()
         {
 
-            string edsVersion = "4.0";
             string value = "";
             string[] foundFiles = Directory.GetFiles(".\\", "*.eds", SearchOption.AllDirectories);
 

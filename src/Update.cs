@@ -434,14 +434,9 @@ namespace TorsaVo
             updateFW_variables.filearray = System.IO.File.ReadAllBytes(updateFW_variables.strUpdateFW_PathFileName);
             int length = updateFW_variables.filearray.Length;
 
-            byte[] FWversion = new byte[4];
             // The firmware file carries its version in the four bytes just before its last four.
             // The byte at length-5 is the most significant. For file bytes [length-5]=1,
             // [length-6]=2, [length-7]=3, [length-8]=4 this gives "V 01.02.03-04".
-            FWversion[0] = updateFW_variables.filearray[length - 5];
-            FWversion[1] = updateFW_variables.filearray[length - 6];
-            FWversion[2] = updateFW_variables.filearray[length - 7];
-            FWversion[3] = updateFW_variables.filearray[length - 8];
             // The format string matches ReadVersionString, so a file version and a unit version
             // that are equal produce identical strings, and the plain string comparisons below
             // work.

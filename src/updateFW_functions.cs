@@ -24,21 +24,16 @@ namespace TorsaVo
         /// </summary>
         public string function_updateFW_step_duration(byte NodeID, string selectPhase)
         {
-            string strDurationUpdate_step = "";
-
             updateFW_variables.endTime_update_function = DateTime.Now;
             updateFW_variables.duration_update_function = updateFW_variables.endTime_update_function - updateFW_variables.startTime_update_function;
             updateFW_variables.duration_time_update_function = (float)updateFW_variables.duration_update_function.TotalSeconds;
 
-            strDurationUpdate_step = selectPhase + "     Duration = " + write_file_functions.strExcelSeparator + updateFW_variables.duration_time_update_function.ToString() + write_file_functions.strExcelSeparator + " sec ";
-
-            return strDurationUpdate_step;
+            return selectPhase + "     Duration = " + write_file_functions.strExcelSeparator + updateFW_variables.duration_time_update_function.ToString() + write_file_functions.strExcelSeparator + " sec ";
         }
 
         public bool function_updateFW_goto_bootloader()
         {
             bool bootloader = false;
-            bool state = false;
             string sdo_value = "";
 
             // Clears all timeout flags; later steps skip their work when blnUpdateTimeout is set.
@@ -199,7 +194,6 @@ namespace TorsaVo
 
             updateFW_variables.startTime_update_function = DateTime.Now;
 
-            string nodeID = "";
             UInt32 readFlashStatus = 0;
             
             if (updateFW_variables.blnUpdateTimeout == false)
@@ -407,15 +401,10 @@ namespace TorsaVo
         /// </summary>
         public void function_updateFW_end_test()
         {
-            bool bootloader = false;
-            string sdo_value = "";
-            UInt32 data_test = 0;
-
             if (updateFW_variables.domainAgain == false) updateFW_variables.startTime_update_function = DateTime.Now;
             if (updateFW_variables.domainAgain == true)
             {
                 updateFW_variables.domainAgain = false;
-                bootloader = true;
             }
 
             function_updateFW_end_test_read_deviceType_FWversion();
@@ -451,8 +440,6 @@ namespace TorsaVo
                 writeFile.funWriteFile_Log_updateFW_all_steps_line(updateFW_variables.strUpdateStepLine);
 
                 writeFile.funWriteFile_Log_updateFW_times();
-
-                bootloader = false;
             }
         }
 
@@ -461,10 +448,6 @@ namespace TorsaVo
         /// </summary>
         public void function_updateFW_end_test_update_not_possible()
         {
-            bool bootloader = false;
-            string sdo_value = "";
-            UInt32 data_test = 0;
-
             if (updateFW_variables.domainAgain == false)
             {
                 updateFW_variables.endTime_update = DateTime.Now;
@@ -482,8 +465,6 @@ namespace TorsaVo
                 updateFW_variables.strUpdateTime_testAfterWriteDomain = function_updateFW_step_duration(mainWindow_define.globalNodeIDforUploadFW, "Test after update      ");
                 updateFW_variables.strUpdateStepLine = "Update FW is NOT possible ";
                 writeFile.funWriteFile_Log_updateFW_all_steps_line(updateFW_variables.strUpdateStepLine);
-
-                bootloader = false;
             }
         }
     }
