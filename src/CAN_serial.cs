@@ -26,22 +26,22 @@ namespace TorsaVo
         /// </summary>
         public void fun_CAN_message_add_ID(ushort ID_value)
         {
-            string receive_string = ID_value.ToString("X");
-            if (receive_string.Length == 1)
+            string hex_string = ID_value.ToString("X");
+            if (hex_string.Length == 1)
             {
-                receive_string = "000" + receive_string;
+                hex_string = "000" + hex_string;
             }
-            else if (receive_string.Length == 2)
+            else if (hex_string.Length == 2)
             {
-                receive_string = "00" + receive_string;
+                hex_string = "00" + hex_string;
             }
-            else if (receive_string.Length == 3)
+            else if (hex_string.Length == 3)
             {
-                receive_string = "0" + receive_string;
+                hex_string = "0" + hex_string;
             }
              
-             strCANserial_sendString += receive_string;
-            byte[] ConvStringToByte = System.Text.Encoding.ASCII.GetBytes(receive_string);
+             strCANserial_sendString += hex_string;
+            byte[] ConvStringToByte = System.Text.Encoding.ASCII.GetBytes(hex_string);
           
             byteCANsendByte[byteCANserial_sendLenght++] = ConvStringToByte[0];
             byteCANsendByte[byteCANserial_sendLenght++] = ConvStringToByte[1];
@@ -55,14 +55,14 @@ namespace TorsaVo
         /// </summary>
         public void fun_CAN_message_add_byte(byte byte_value)
         {
-            string receive_string = byte_value.ToString("X");
-            if (receive_string.Length == 1)
+            string hex_string = byte_value.ToString("X");
+            if (hex_string.Length == 1)
             {
-                receive_string = "0" + receive_string;
+                hex_string = "0" + hex_string;
             }
-            byte[] ConvStringToByte = System.Text.Encoding.ASCII.GetBytes(receive_string);
+            byte[] ConvStringToByte = System.Text.Encoding.ASCII.GetBytes(hex_string);
                 
-            strCANserial_sendString += receive_string;
+            strCANserial_sendString += hex_string;
            
             byteCANsendByte[byteCANserial_sendLenght++] = ConvStringToByte[0];
             byteCANsendByte[byteCANserial_sendLenght++] = ConvStringToByte[1];
