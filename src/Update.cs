@@ -196,8 +196,8 @@ namespace TorsaVo
             if (updateFW_variables.domainAgain_timerStart)
             {
                 updateFW_variables.domainAgain_timerStart = false;
-                Thread reset = new Thread(Bootloader_second);
-                reset.Start();
+                Thread updateThread = new Thread(Bootloader_second);
+                updateThread.Start();
             }
 
             try
@@ -264,8 +264,8 @@ namespace TorsaVo
                             progressBarUpdate.Minimum = 0;
                             progressBarUpdate.Maximum = 300;
                             Timer_update.Start();
-                            Thread reset = new Thread(Bootloader);
-                            reset.Start();
+                            Thread updateThread = new Thread(Bootloader);
+                            updateThread.Start();
                         }
                         else
                         {
@@ -447,14 +447,14 @@ namespace TorsaVo
             // 1,2,3,4 from the example above give 0x01020304.
             updateFW_variables.uint31GlobalData_FWversion_fileVersion = updateFW_variables.filearray[length - 5]; updateFW_variables.uint31GlobalData_FWversion_fileVersion <<= 8; updateFW_variables.uint31GlobalData_FWversion_fileVersion += updateFW_variables.filearray[length - 6]; updateFW_variables.uint31GlobalData_FWversion_fileVersion <<= 8; updateFW_variables.uint31GlobalData_FWversion_fileVersion += updateFW_variables.filearray[length - 7]; updateFW_variables.uint31GlobalData_FWversion_fileVersion <<= 8; updateFW_variables.uint31GlobalData_FWversion_fileVersion += updateFW_variables.filearray[length - 8];
 
-                // The 47 compiler bytes run in file order from length-60 up to length-14. tmp
+                // The 47 compiler bytes run in file order from length-60 up to length-14. offset
                 // counts down from 60 to 14, so the text is read forward.
-                int tmp = 60;
+                int offset = 60;
                 byte[] compiler = new byte[47];
                 for (int i = 0; i < compiler.Length; i++)
                 {
-                    compiler[i] = updateFW_variables.filearray[length - tmp];
-                    tmp--;
+                    compiler[i] = updateFW_variables.filearray[length - offset];
+                    offset--;
                 }
                 BootloaderCompiler = Encoding.ASCII.GetString(compiler);
 
@@ -564,8 +564,8 @@ namespace TorsaVo
                 // Timer_update must be running before the thread starts, because it is the only
                 // path that reports progress, detects the end and drives the retries.
                 Timer_update.Start();
-                Thread reset = new Thread(Bootloader);
-                reset.Start();
+                Thread updateThread = new Thread(Bootloader);
+                updateThread.Start();
             }
 
             else
