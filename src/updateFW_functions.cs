@@ -224,7 +224,7 @@ namespace TorsaVo
                 byte ByteFlashCounter = 0;
                 readFlashStatus = 0;
 
-                byte declareBuffer = 0;
+                byte ReadErrorCounter = 0;
                 // do while delete flash
                 do
                 {
@@ -236,8 +236,8 @@ namespace TorsaVo
                         // success resets the count.
                         if (CANopen_define.sdo_read_return_value != error_codes.CO_OK)
                         {
-                            declareBuffer++;
-                            if (declareBuffer > 5)
+                            ReadErrorCounter++;
+                            if (ReadErrorCounter > 5)
                             {
                                 global_var.blnGlobalData_update_is_no_possible = true;
                                 updateFW_variables.strUpdateStepLine = "No Reponse 5 timer by read flash status, Exit from update   ";
@@ -245,7 +245,7 @@ namespace TorsaVo
                                 return false;
                             }
                         }
-                        else declareBuffer = 0;
+                        else ReadErrorCounter = 0;
                         
                         // Status 1 only counts polls. The loop ends on status 2, or on timeout,
                         // which forces 2.
