@@ -46,13 +46,13 @@ namespace TorsaVo
             // Start of the whole update, used by the end test for the total duration.
             updateFW_variables.startTime_update = DateTime.Now;
             string dataFromRead = "";
-            dataFromRead = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+            dataFromRead = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
             // An empty string means no SDO answer. One retry after 200 ms, then the update is
             // abandoned.
             if (dataFromRead.Length == 0)
             {
                 Thread.Sleep(200);
-                dataFromRead = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+                dataFromRead = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                 if (dataFromRead.Length == 0)
                 {
                     global_var.blnGlobalData_update_is_no_possible = true;
@@ -138,7 +138,7 @@ namespace TorsaVo
 
                     // Polls every 500 ms plus the SDO time. A reply of length 1 or less is never
                     // parsed.
-                    sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+                    sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                     if (sdo_value.Length == 0)
                     {
                         NoResponseCounter++;
@@ -199,11 +199,11 @@ namespace TorsaVo
             if (updateFW_variables.blnUpdateTimeout == false)
             {
                 Thread.Sleep(200);
-                sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+                sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                 if (sdo_value.Length == 0)
                 {
                     Thread.Sleep(200);
-                    sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+                    sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
                     if (sdo_value.Length == 0)
                     {
                         global_var.blnGlobalData_update_is_no_possible = true;
@@ -370,7 +370,7 @@ namespace TorsaVo
             string sdo_value = "";
             UInt32 DeviceType_end_value = 0;
 
-            sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", 5000, mainWindow_define.globalNodeIDforUploadFW, 0);
+            sdo_value = sdo.read_sdo(DataTypes.u32, "0x1000", "0x00", read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0);
             // A reply of 2 characters or fewer leaves strDeviceType_5 unchanged.
             if (sdo_value.Length > 2)
             {
