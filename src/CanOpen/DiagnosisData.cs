@@ -223,11 +223,11 @@ namespace TorsaVo.CanOpen
                     // Failures allowed before the master is counted as lost: more than 3 over USB,
                     // more than 10 on other links. With USB the fourth consecutive failure
                     // triggers the reset.
-                    byte tm;
-                    if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_USB) tm = 3;
-                    else tm = 10;
+                    byte maxOffCount;
+                    if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_USB) maxOffCount = 3;
+                    else maxOffCount = 10;
                     // restart master 
-                    if (global_var.uint16communication_off_counter > tm)
+                    if (global_var.uint16communication_off_counter > maxOffCount)
                     {
                         // Clearing the module count together with the flag below makes the start
                         // procedure count the modules again from scratch.
