@@ -95,9 +95,9 @@ namespace TorsaVo.CanOpen
                     {
                         // Codes above 96 map to rows of safeReason starting at 1, so 'a' (97)
                         // gives row 1. A code too large for the table throws and ends parsing.
-                        byte tm = (byte)_error.byte_safety_reason;
-                        tm = (byte)(tm - 96);
-                        global_var.errorTable[i1].Add("Safety reason", plc_safety.safeReason[tm, 0]);
+                        byte safetyReasonRow = (byte)_error.byte_safety_reason;
+                        safetyReasonRow = (byte)(safetyReasonRow - 96);
+                        global_var.errorTable[i1].Add("Safety reason", plc_safety.safeReason[safetyReasonRow, 0]);
                     }
                     else
                         global_var.errorTable[i1].Add("Safety reason", "");
@@ -120,15 +120,15 @@ namespace TorsaVo.CanOpen
                     global_var.errorTable[i1].Add("FW Version (HEX)", _error.fwVersion.ToString("X"));
                     global_var.errorTable[i1].Add("Bootloader Version (HEX)", _error.bootloaderVersion.ToString("X"));
 
-                    string tek;
+                    string hwVersion;
 
-                    tek = _error.hwVersionLogic.ToString() + "." + (_error.hwVersionLogic_2).ToString();
+                    hwVersion = _error.hwVersionLogic.ToString() + "." + _error.hwVersionLogic_2.ToString();
 
-                    global_var.errorTable[i1].Add("HW Version Logic", tek.ToString());
+                    global_var.errorTable[i1].Add("HW Version Logic", hwVersion);
 
-                    tek = _error.hwVersionPower.ToString() + "." + _error.hwVersionPower_2.ToString();
+                    hwVersion = _error.hwVersionPower.ToString() + "." + _error.hwVersionPower_2.ToString();
 
-                    global_var.errorTable[i1].Add("HW Version Power", tek.ToString());
+                    global_var.errorTable[i1].Add("HW Version Power", hwVersion);
 
 
                     // Only the low byte of the 16-bit state is used for the name lookup.
