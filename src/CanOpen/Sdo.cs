@@ -106,9 +106,9 @@ namespace TorsaVo.CanOpen
             debug.debugString(2,"string lenght   "+ write_buffer.Length.ToString());
 
 
-            string aa = "";
-            for (int z = 0; z < write_buffer.Length; z++) { aa = aa + (z + 1).ToString() + "= " + write_buffer[z].ToString() + "  "; }
-            debug.debugString(3, aa);
+            string bytesText = "";
+            for (int z = 0; z < write_buffer.Length; z++) { bytesText = bytesText + (z + 1).ToString() + "= " + write_buffer[z].ToString() + "  "; }
+            debug.debugString(3, bytesText);
 
 
 
@@ -355,9 +355,9 @@ namespace TorsaVo.CanOpen
                         if ((index == 0x2000) && (subindex == 0x7) && (kod == error_codes.CO_OK))
                         {
                             returnValue = "";
-                            for (byte ee = 0; ee < 12; ee++)
+                            for (byte i = 0; i < 12; i++)
                             {
-                                returnValue = returnValue + read_buffer[ee].ToString("X2");
+                                returnValue = returnValue + read_buffer[i].ToString("X2");
                             }
                         }
                         else
