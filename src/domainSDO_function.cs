@@ -11,17 +11,17 @@ namespace TorsaVo
         //SDO READ DOMAIN FUNCTIONS
         public uint funSDOdomain_setTimeOut()
         {
-            uint a = 0;
+            uint timeOut = 0;
 
             try
             {
                 if (global_var.setting_intType_conncection == global_var.setting_intType_conncection_USB)
                 {
-                    a = global_var.setting_intTime_TimeOut_read_domain_USB * 10;
+                    timeOut = global_var.setting_intTime_TimeOut_read_domain_USB * 10;
                 }
                 else
                 {
-                    a = global_var.setting_intTime_TimeOut_read_domain_LAN * 10;
+                    timeOut = global_var.setting_intTime_TimeOut_read_domain_LAN * 10;
                 }
             }
             catch (Exception ex1)
@@ -35,7 +35,7 @@ namespace TorsaVo
                     "funSDOdomain_setTimeOut",
                     ex1.ToString());
             }
-            return a;
+            return timeOut;
         }
     }
 }
