@@ -129,7 +129,7 @@ namespace TorsaVo
         
         /// <summary>
         /// Parses the embedded dictionary resource, splitting on CRLF. A section ends when a line's
-        /// last character before CRLF makes c one character long. The last character of the string
+        /// last character before CRLF makes line one character long. The last character of the string
         /// is not visited in the loop; a last section with no empty line after it is parsed with it
         /// after the loop.
         /// </summary>
@@ -139,31 +139,31 @@ namespace TorsaVo
             string str = Properties.Resources.TELMEMEX;
 
             int i;
-            string c = "";
+            string line = "";
             string part = "";
             for (i = 0; i < (str.Length - 1); i++)
             {
-                char b = str[i];
-                char n = str[i + 1];
+                char ch = str[i];
+                char next = str[i + 1];
 
-                if (b == '\r' && n == '\n')
+                if (ch == '\r' && next == '\n')
                 {
-                    part += c;
-                    // c holds the current line plus the CR of the previous pair. A length of 1
+                    part += line;
+                    // line holds the LF of the previous pair plus the current line. A length of 1
                     // means an empty line, which marks the end of a section.
-                    if (c.Length == 1)
+                    if (line.Length == 1)
                     {
                         regex(part);
                         part = "";
                     }
-                    c = "";
+                    line = "";
                 }
                 else
                 {
-                    c += b;
+                    line += ch;
                 }
             }
-            if (part + c != "") regex(part + c + str[str.Length - 1]);
+            if (part + line != "") regex(part + line + str[str.Length - 1]);
         }
 
         /// <summary>
