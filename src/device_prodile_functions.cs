@@ -57,8 +57,7 @@ namespace TorsaVo
         // Description:
         //    This function corrects path
         // Return:
-        //        1~: function OK
-        //        0 : function NOK
+        //        the path with dots in place of backslashes
         //*******************************************************************
         public string fun_eds_correct_full_path_name(string locfullPath)
         {
@@ -82,8 +81,7 @@ namespace TorsaVo
         // Description:
         //    This function calculates number of path separators
         // Return:
-        //        1~: function OK
-        //        0 : function NOK
+        //        number of dots in the path
         //*******************************************************************
         public int fun_eds_full_path_name_separator(string locfullPath)
         {
@@ -122,12 +120,12 @@ namespace TorsaVo
             // set.
             if ( numberNodeSeparatorLocal == 1)
             {
-                // Group selected
+                // Index selected
                 DeviceProfile.NodeObject = locfullPath.Split('.')[1];
             }
             else if (numberNodeSeparatorLocal == 2)
             {
-                // Index selected
+                // Subindex selected
                 DeviceProfile.NodeObject = locfullPath.Split('.')[1];
                 DeviceProfile.NodeSubObject = locfullPath.Split('.')[2];
             }
