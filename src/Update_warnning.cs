@@ -23,8 +23,7 @@ namespace TorsaVo
                 labWarning_2.Text = "Please disconnect all slave modules from PC (CAN bus).";
                 labWarning_3.Text = "Only one module can be connected by upgrade FW.";
             }
-            // No bootloader, application or alone flag set means no module answered. This check
-            // runs second, so it wins if both conditions matched.
+            // No bootloader, application or alone flag set means no module answered.
             if (mainWindow_define.masterDevice_ID1_State_bootloader == false && mainWindow_define.masterDevice_ID1_State_application == false && mainWindow_define.masterDevice_ID1_State_application_alone == false)
             {
                 labWarning_1.Text = "On CAN bus not connected any modul.";

@@ -133,7 +133,7 @@ namespace TorsaVo.CanOpen
             }
 
             // The flag is set right before the test, so this method always logs and also leaves
-            // logging switched on for write and read_sdo.
+            // logging switched on for write.
             global_var.setting_blnTool_saveWriteSDO = true;
             if (global_var.setting_blnTool_saveWriteSDO)
             {
