@@ -373,10 +373,9 @@ static void power_up(struct node *n)
 static void refresh_files(void)
 {
     char line[128];
+    unsigned index;
     int id, bit;
     FILE *f;
-
-    unsigned index;
 
     silent_mask = 0;
     n_silent_objects = 0;
