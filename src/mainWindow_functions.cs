@@ -772,23 +772,23 @@ namespace TorsaVo
         #region funGetObject1018_productCode_serialNumber
         public unsafe void funGetObject1018_productCode_serialNumber(byte selectModuleID)
         {
-            string tmpString1018_productCode;
             string tmpString1018_serial_number;
+            string tmpString1018_productCode;
             
 
-            tmpString1018_productCode = sdo.read_sdo(CanOpen.DataTypes.u32, "0x1018",
+            tmpString1018_serial_number = sdo.read_sdo(CanOpen.DataTypes.u32, "0x1018",
                                                "0x04", global_var.SDO_read_timeout_diagnosis, selectModuleID, 0);
 
-            tmpString1018_serial_number = sdo.read_sdo(CanOpen.DataTypes.u32, "0x1018",
+            tmpString1018_productCode = sdo.read_sdo(CanOpen.DataTypes.u32, "0x1018",
                                                 "0x02", global_var.SDO_read_timeout_diagnosis, selectModuleID, 0);
 
             if (selectModuleID == 1)
             {
-                // A product code longer than 5 characters is taken as a valid reply and stored as
+                // A serial number longer than 5 characters is taken as a valid reply and stored as
                 // the master serial number.
-                if (tmpString1018_productCode.Length > 5)
+                if (tmpString1018_serial_number.Length > 5)
                 {
-                    module_state.strMasterSerialNumber = tmpString1018_productCode;
+                    module_state.strMasterSerialNumber = tmpString1018_serial_number;
 
                     // On the first download cycle, nearly empty files from the start-up are
                     // removed so the names can be built again with the real serial number.
