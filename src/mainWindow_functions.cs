@@ -26,7 +26,7 @@ namespace TorsaVo
         domainSDO_function domainSDO_function = new domainSDO_function();
         debug_function debug_function= new debug_function();
         paramater_functions paramater_functions = new paramater_functions();
-        private uint bgt_counter; 
+        private uint downloadThread_counter; 
 
 
 
@@ -331,7 +331,7 @@ namespace TorsaVo
             byte counter;
 
             // The counter only counts how many times this download thread has been entered.
-            bgt_counter++;
+            downloadThread_counter++;
 
             diagnosis_function.endTime_delayDownload = DateTime.Now;
             diagnosis_function.duration_delayDownload = diagnosis_function.endTime_delayDownload - diagnosis_function.startTime_delayDownload;
