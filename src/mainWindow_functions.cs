@@ -271,7 +271,7 @@ namespace TorsaVo
                         INIFile.write_setup_ini_file();
                     }
                     // Try to create the directory.
-                    DirectoryInfo di = Directory.CreateDirectory(strFolderToCreate);
+                    Directory.CreateDirectory(strFolderToCreate);
                 }
 
             }
@@ -294,7 +294,6 @@ namespace TorsaVo
         {
             funErrorCode resultFunctionCode = funErrorCode.FUN_OK;
             String strFolderToCreate = null;
-            bool blnResultCompareFolders = false;
 
             strFolderToCreate = global_var.strSubFolderForAPPlog;
 
@@ -307,9 +306,8 @@ namespace TorsaVo
                 }
                 else
                 {
-                    blnResultCompareFolders = System.Environment.CurrentDirectory.Equals(global_var.setting_strFilePath_diagnosis);
                     // Try to create the directory.
-                    DirectoryInfo di = Directory.CreateDirectory(strFolderToCreate);
+                    Directory.CreateDirectory(strFolderToCreate);
                 }
             }
             catch (Exception e)
@@ -647,7 +645,7 @@ namespace TorsaVo
 
                     deviceTypeMasterIsOK = true;
                     select_node_ID = "1";
-                    globalNodeIDforUploadFW = (byte)1;
+                    globalNodeIDforUploadFW = 1;
                     updateFW_variables.blnUpdateFW_node_1 = true;
                     if(debug.blnDebug_uploadFW)
                         debug.debugString(3, "uploadFWtest - Node is 1 ");
@@ -672,7 +670,7 @@ namespace TorsaVo
                         {
                              masterDevice_ID126_State_bootloader = true;
                             strTmpStringShow = "Bootloader only is on master";
-                            globalNodeIDforUploadFW = (byte)126;
+                            globalNodeIDforUploadFW = 126;
 
                             updateFW_variables.blnUpdateFW_node_126 = true;
                             updateFW_variables.blnUpdateFW_state_bootloader = true;
