@@ -33,7 +33,7 @@ namespace TorsaVo
             String return_value = "";
             float tmp;
 
-            tmp = (float)get_value;
+            tmp = get_value;
 
             tmp_text = (tmp / 1000).ToString("0.00");
             return_value= common_functions.fun_convert_string_to_current_decimal_separator(tmp_text);
@@ -456,10 +456,6 @@ namespace TorsaVo
 
         public void funWriteFile_diagnosis_names_csv()
         {
-            string tmp;
-
-            tmp = global_var.strFileName_diagosis_all + ".csv";
-
             write_file_functions.fileDataLine = "";
             try
             {
@@ -1680,8 +1676,6 @@ namespace TorsaVo
         public void funWriteFile_Log_WriteSDO()
         {
             write_file_functions.fileDataLine = "";
-            string tmp = "";
-            string tmp2 = "";
 
             try
             {
@@ -1736,8 +1730,6 @@ namespace TorsaVo
         public void funWriteFile_Log_ReadSDO()
         {
             write_file_functions.fileDataLine = "";
-            string tmp = "";
-            string tmp2 = "";
 
             try
             {
@@ -1787,8 +1779,6 @@ namespace TorsaVo
         public void funWriteFile_Log_ReadSDOdomain()
         {
             write_file_functions.fileDataLine = "";
-            string tmp = "";
-            string tmp2 = "";
 
             try
             {
@@ -1843,8 +1833,6 @@ namespace TorsaVo
         {
 
             write_file_functions.fileDataLine = "";
-            string tmp = "";
-            string tmp2 = "";
 
             try
             {
@@ -1910,8 +1898,6 @@ namespace TorsaVo
         public void funWriteFile_Log_ErrorProtocol()
         {
             write_file_functions.fileDataLine = "";
-            string tmp = "";
-            string tmp2 = "";
 
             try
             {
