@@ -862,7 +862,7 @@ namespace TorsaVo
                         break;
 
                     case 140:
-                        byte b;
+                        byte safeReasonRow;
                         string tmpString = "";
 
                         // Only reasons above 96 are looked up. 96 is subtracted to get the row in
@@ -870,13 +870,13 @@ namespace TorsaVo
                         // leave the cell empty.
                         if ((byte)(global_var.errors_on_electronic.error_list[error_id].byte_safety_reason) > 96)
                         {
-                            b = ((byte)(global_var.errors_on_electronic.error_list[error_id].byte_safety_reason));
-                            b -= 96;
+                            safeReasonRow = ((byte)(global_var.errors_on_electronic.error_list[error_id].byte_safety_reason));
+                            safeReasonRow -= 96;
 
                             // The table must have a row for every reason minus 96 that can occur.
                             // A larger value throws IndexOutOfRangeException, which this method
                             // does not catch.
-                            tmpString = plc_safety.safeReason[(byte)b, 0].ToString();
+                            tmpString = plc_safety.safeReason[safeReasonRow, 0].ToString();
                         }
 
                         return_string = return_string + tmpString + function_string;
