@@ -382,7 +382,7 @@ namespace TorsaVo
                         // Rollover check. The counter is raised before the row is written, so the
                         // switch to a new file happens after the 100001st data row of the current
                         // file. The counter then restarts at 0 for the new file.
-                        if (global_var.strFileName_diagosis_all_number_lines > 100000)
+                        if (global_var.strFileName_diagosis_all_number_lines > global_var.DIAGNOSIS_FILE_MAX_LINES)
                         {
                             global_var.strFileName_diagosis_all_number_lines = 0;
 
@@ -1600,9 +1600,9 @@ namespace TorsaVo
             {
                 // Flag 1 makes the error log entry and the message box appear once per session.
                 // Later failures are ignored.
-                if (logs_errors.app_error_exst_file[1]==false)
+                if (logs_errors.app_error_exst_file[(int)logs_errors.app_error_exist_code_select.funWriteFile_LOG_diagnosis_download_time]==false)
                 {
-                    logs_errors.app_error_exst_file[1] = true;
+                    logs_errors.app_error_exst_file[(int)logs_errors.app_error_exist_code_select.funWriteFile_LOG_diagnosis_download_time] = true;
                     this.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LOG_MODULE_WRITE_FILE, logs_errors.LOG_ERROR_WRITEFILE_diagnosis_download_timee, 1, "funWriteFile_LOG_diagnosis_download_time", e.ToString());
                     MessageBox.Show("Can not write diagnosis download time  " + e.ToString());
                 }
