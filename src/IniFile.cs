@@ -82,7 +82,6 @@ namespace TorsaVo
         {
             try
             {
-                string text = string.Empty;
                 string currentPath = System.Environment.CurrentDirectory;
                 // The path is built from the current directory, so the file is found only when the
                 // process runs from the folder where write_restart_file stored it.
@@ -127,7 +126,6 @@ namespace TorsaVo
         {
             try
             {
-                string text = string.Empty;
                 string currentPath = System.Environment.CurrentDirectory;
                 IniFile Ini = new IniFile(currentPath + @"\restart_again.ini");
                 string configPath = currentPath + @"\restart_again.ini";
@@ -163,7 +161,6 @@ namespace TorsaVo
         {
             try
             {
-                string text = string.Empty;
                 string currentPath = System.Environment.CurrentDirectory;
                 IniFile Ini = new IniFile(currentPath + @"\restart_once.ini");
                 string configPath = currentPath + @"\restart_once.ini";
