@@ -319,7 +319,7 @@ namespace TorsaVo
                 global_var.setting_blnTool_saveDiagnosisDownloadTime = false;
 
                 // Connection type 1 is the default; write_setup_ini_file also turns a 0 into 1.
-                global_var.setting_intType_conncection = 1;
+                global_var.setting_intType_conncection = global_var.setting_intType_conncection_USB;
 
                 global_var.setting_blnTool_multiAdapters = false;
 
@@ -410,7 +410,7 @@ namespace TorsaVo
                 // The value is corrected only after it has been written, so a 0 still reaches the
                 // file and the fix lasts only in memory.
                 if (global_var.setting_intType_conncection == 0)
-                    global_var.setting_intType_conncection = 1;
+                    global_var.setting_intType_conncection = global_var.setting_intType_conncection_USB;
 
                 Ini.Write("Tool_multiAdapter", global_var.setting_blnTool_multiAdapters.ToString(), "TOOL");
                 Ini.Write("SelectPEAKmodul", global_var.setting_selectPeakModul, "CANopen");
