@@ -27,10 +27,10 @@ namespace TorsaVo
             {
                 BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
 
-                parsed.batt_status.charge_voltage = (ushort)reader.ReadUInt16();
-                parsed.batt_status.max_charge_current = (ushort)reader.ReadUInt16();
-                parsed.batt_status.max_discharge_current = (ushort)reader.ReadUInt16();
-                parsed.batt_status.discharge_voltage = (ushort)reader.ReadUInt16();
+                parsed.batt_status.charge_voltage = reader.ReadUInt16();
+                parsed.batt_status.max_charge_current = reader.ReadUInt16();
+                parsed.batt_status.max_discharge_current = reader.ReadUInt16();
+                parsed.batt_status.discharge_voltage = reader.ReadUInt16();
             }
             catch { }
         }
