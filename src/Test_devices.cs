@@ -137,11 +137,11 @@ namespace TorsaVo
 
                 if (auto_update_test_variable.globalData_auto_test_update_run == true)
                 {
-                    Double F = timerMoreUpdateRun; ;
-                    // F is a double, so the tick count divided by 10 shows seconds with one
+                    Double runTicks = timerMoreUpdateRun;
+                    // runTicks is a double, so the tick count divided by 10 shows seconds with one
                     // decimal; for example 305 ticks shows "30.5 sec". The cycle number is shown
                     // one-based.
-                    labMoreUpdate.Text = "Cycle "+(timerMoreUpdateCyclerRun+1).ToString()+ "  off " + timerMoreUpdateCycleSet.ToString() + "    Time  "+ ((F/10).ToString("0.0"))+" sec" ;
+                    labMoreUpdate.Text = "Cycle "+(timerMoreUpdateCyclerRun+1).ToString()+ "  off " + timerMoreUpdateCycleSet.ToString() + "    Time  "+ ((runTicks/10).ToString("0.0"))+" sec" ;
                     if (timerMoreUpdateCyclerRun < timerMoreUpdateCycleSet)
                     {
                         // The counter only moves on while cycles remain. Ticks 4, 5, 300, 302, 304
