@@ -48,9 +48,9 @@ namespace TorsaVo
             {
                 int i;
 
-                string g = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+                string decimal_separator = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
 
-                if (g.Equals(","))
+                if (decimal_separator.Equals(","))
                 {
                     for (i = 0; i <= (get_string.Length) - 1; i++)
                     {
@@ -58,7 +58,7 @@ namespace TorsaVo
                         else string_convert += get_string[i].ToString();
                     }
                 }
-                if (g.Equals("."))
+                if (decimal_separator.Equals("."))
                 {
                     for (i = 0; i <= (get_string.Length) - 1; i++)
                     {
