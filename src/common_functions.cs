@@ -31,9 +31,7 @@ namespace TorsaVo
 
             global_var.strDuration = global_var.duration.ToString();
 
-            string tmpDuration = strNametimeMeasure + "     " + global_var.strDuration;
-
-            return tmpDuration;
+            return strNametimeMeasure + "     " + global_var.strDuration;
         }
 
         /// <summary>
