@@ -17,7 +17,6 @@ namespace TorsaVo
             settingsData settingsPrograma = new settingsData();
             settingsPrograma.fun_applicatio_settings();             //app ini dosyasından data okunuyor
 
-            debug debugClassInit = new debug();
             // Set before the main form runs, so the first list box update picks up the debug
             // output.
             debug.listboxRefresh = true;
