@@ -57,47 +57,47 @@ namespace TorsaVo
                 // version; otherwise every entry has no Description set.
                 if (version_new == ParametersList.version)
                 {
-                    foreach (var row2 in ParametersList.parameters)
+                    foreach (var parameter in ParametersList.parameters)
                     {
                         int index;
                         // A non-numeric id leaves index at 0, so that row gets ID "0x01" and can
                         // share an ID with the row whose id is "0".
-                        int.TryParse(row2.id, out index);
+                        int.TryParse(parameter.id, out index);
                         // IDs are one-based in hex: id "9" becomes "0x0A", id "254" becomes
                         // "0xFF".
                         index++;
                         DeviceProfile.ParameterObject element = new DeviceProfile.ParameterObject
                         {
-                            DefaultValue = row2.def,
-                            Max = row2.max,
-                            Min = row2.min,
-                            Unit = row2.unit,
+                            DefaultValue = parameter.def,
+                            Max = parameter.max,
+                            Min = parameter.min,
+                            Unit = parameter.unit,
                             ID = "0x" + index.ToString("X2"),
-                            DataType = row2.type,
-                            Permissions = row2.permissions.isWritable().ToString(),
-                            Name = row2.name,
-                            Description = row2.description
+                            DataType = parameter.type,
+                            Permissions = parameter.permissions.isWritable().ToString(),
+                            Name = parameter.name,
+                            Description = parameter.description
                         };
                         DeviceProfile.array_Parameter.Add(element);
                     }
                 }
                 else
                 {
-                    foreach (var row2 in ParametersList.parameters)
+                    foreach (var parameter in ParametersList.parameters)
                     {
                         int index;
-                        int.TryParse(row2.id, out index);
+                        int.TryParse(parameter.id, out index);
                         index++;
                         DeviceProfile.ParameterObject element = new DeviceProfile.ParameterObject
                         {
-                            DefaultValue = row2.def,
-                            Max = row2.max,
-                            Min = row2.min,
-                            Unit = row2.unit,
+                            DefaultValue = parameter.def,
+                            Max = parameter.max,
+                            Min = parameter.min,
+                            Unit = parameter.unit,
                             ID = "0x" + index.ToString("X2"),
-                            DataType = row2.type,
-                            Permissions = row2.permissions.isWritable().ToString(),
-                            Name = row2.name
+                            DataType = parameter.type,
+                            Permissions = parameter.permissions.isWritable().ToString(),
+                            Name = parameter.name
                         };
                         DeviceProfile.array_Parameter.Add(element);
                     }
