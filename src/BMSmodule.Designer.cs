@@ -3,7 +3,7 @@ namespace TorsaVo
     partial class BMSmodule
     {
         /// <summary>
-        /// Required designer variable. Dispose(bool) is in BMSmodule.6.cs.
+        /// Required designer variable. Dispose(bool) is in BMSmodule.ModulesSafetyCounters.cs.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
