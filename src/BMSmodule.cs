@@ -277,18 +277,18 @@ namespace TorsaVo {
                 if (tabControlBMS.SelectedIndex == 2) {
                     // Opening the parameter tab asks for maintenance state. The value cells become
                     // editable only if the module already reports maintenance.
-                    if (module_state.byteESS_StateMode != (byte)module_state.constState_MAINTENANCE) {
+                    if (module_state.byteESS_StateMode != module_state.constState_MAINTENANCE) {
                         fun_state_maintance();
                     }
-                    labCurrentStateParameters.Text = module_state_function.funState_getState((byte)module_state.byteESS_StateMode);
-                    if (module_state.byteState != (byte)module_state.constState_MAINTENANCE) {
+                    labCurrentStateParameters.Text = module_state_function.funState_getState(module_state.byteESS_StateMode);
+                    if (module_state.byteState != module_state.constState_MAINTENANCE) {
                         labCurrentStateParameters.ForeColor = System.Drawing.Color.Red;
                     } else {
                         labCurrentStateParameters.ForeColor = System.Drawing.Color.Green;
                     }
                     // The grid has one row per profile parameter, or fewer in the filtered user grid.
                     for (int i = 0; i < DeviceProfile.array_Parameter.Count() && i < dataGrid_Parameters.Rows.Count; i++) {
-                        if (module_state.byteState == (byte)module_state.constState_MAINTENANCE) {
+                        if (module_state.byteState == module_state.constState_MAINTENANCE) {
                             dataGrid_Parameters.Rows[i].Cells[2].ReadOnly = false;
                         } else {
                             dataGrid_Parameters.Rows[i].Cells[2].ReadOnly = true;
@@ -548,14 +548,14 @@ namespace TorsaVo {
         private void fun_selectCorretDiagnosisData_module_change() {
             if (client_ID == 1) {
                 diagnosisBMS = new DiagnosisData(diagnosis_function.diagnosisMasterByte);
-                module_state.byteESS_StateMode = (byte)diagnosisBMS.parsed.actual.state;
+                module_state.byteESS_StateMode = diagnosisBMS.parsed.actual.state;
             }
             if (client_ID > 1) {
                 // Slave diagnosis is kept per node ID as Base64 text and is decoded when the
                 // module is selected. Invalid text throws FormatException.
                 diagnosis_function.diagnosisSlaveByteModule = Convert.FromBase64String(diagnosis_function.diagnosisSlaveStringModule[client_ID]);
                 diagnosisBMS = new DiagnosisData(diagnosis_function.diagnosisSlaveByteModule);
-                module_state.byteESS_StateMode = (byte)diagnosisBMS.parsed.actual.state;
+                module_state.byteESS_StateMode = diagnosisBMS.parsed.actual.state;
             }
             versionFW_bmsWindow = diagnosisBMS.parsed.general.fwVersion;
         }
@@ -859,7 +859,7 @@ namespace TorsaVo {
                             dataGrid_Parameters.Rows[row_figure].Cells[4].ReadOnly = true;
                             dataGrid_Parameters.Rows[row_figure].Cells[5].ReadOnly = true;
                             dataGrid_Parameters.Rows[row_figure].Cells[6].ReadOnly = true;
-                            if (module_state.byteState == (byte)module_state.constState_MAINTENANCE) {
+                            if (module_state.byteState == module_state.constState_MAINTENANCE) {
                                 dataGrid_Parameters.Rows[row_figure].Cells[2].ReadOnly = false;
                             } else {
                                 dataGrid_Parameters.Rows[row_figure].Cells[2].ReadOnly = true;
@@ -874,7 +874,7 @@ namespace TorsaVo {
                         dataGrid_Parameters.Rows[row].Cells[4].ReadOnly = true;
                         dataGrid_Parameters.Rows[row].Cells[5].ReadOnly = true;
                         dataGrid_Parameters.Rows[row].Cells[6].ReadOnly = true;
-                        if (module_state.byteState == (byte)module_state.constState_MAINTENANCE) {
+                        if (module_state.byteState == module_state.constState_MAINTENANCE) {
                             dataGrid_Parameters.Rows[row].Cells[2].ReadOnly = false;
                         } else {
                             dataGrid_Parameters.Rows[row].Cells[2].ReadOnly = true;
