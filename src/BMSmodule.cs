@@ -429,7 +429,7 @@ namespace TorsaVo {
                     funGetShow_safetyPLC();
                     // In GUI version 3 the IO tab sits at index 6; in the other versions it is at
                     // index 5.
-                    if (version.byteGUIversion == 3) {
+                    if (version.byteGUIversion == version.byteGUIversion_set_pro) {
                         if (tabControlBMS.SelectedIndex == 6) {
                             updatedIO();
                             fun_getShow_inputData();
