@@ -481,12 +481,12 @@ namespace TorsaVo {
             if (BMSwindow_functions_variable.blnSDOwrite_parametersDefault) {
                 if (!CANopen_define.blnCANopen_busy) funParamtersSetToDefault();
             }
-            if (BMSwindow_functions_variable.blnSDOwrite_1F51_5_255) {    // ZC_3/ZC_6
+            if (BMSwindow_functions_variable.blnSDOwrite_1F51_5_255) {
                 if (!CANopen_define.blnCANopen_busy) {
                     funPermanentErrorClear();
                 }
             }
-            if (BMSwindow_functions_variable.blnSDOwrite_1F51_5_254) {    // ZC_3/ZC_6
+            if (BMSwindow_functions_variable.blnSDOwrite_1F51_5_254) {
                 if (!CANopen_define.blnCANopen_busy) {
                     funLifeTimeClear();
                 }
