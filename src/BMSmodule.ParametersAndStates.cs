@@ -319,7 +319,7 @@ namespace TorsaVo
 
         
                 // nb is a Byte, so it wraps after 255 subentries.
-                if (Convert.ToByte(nb) != DeviceProfile.array_Parameter.Count())
+                if (nb != DeviceProfile.array_Parameter.Count())
                 {
                     labCompare_XML_EDS.Text = "NOT equal number of parameters in XML and EDS file. ";
                     labCompare_XML_EDS.BackColor = Color.Red;
