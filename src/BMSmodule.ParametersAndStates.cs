@@ -575,7 +575,6 @@ namespace TorsaVo
 
         private void fun_state_maintance_main_page()
         {
-            string ss;
          
             try
             { 
@@ -592,7 +591,6 @@ namespace TorsaVo
         /// </summary>
         private void fun_state_maintance()
         {
-            string ss;
 
           
             BMSwindow_functions_variable.blnBMSwindow_reguest_6001_1 = true;
