@@ -343,11 +343,11 @@ namespace TorsaVo
             string tmpStr3;
             // Bit
             ushort localBit;
-            ushort localBit2 = 0;
+            ushort localDateWord = 0;
             // DAY
             ushort localDay = 0;
             ushort localMonth = 0;
-            ushort localDate = 0;
+            ushort localYear = 0;
 
             // In demo mode nothing is read and the buttons and label stay untouched.
             if (!module_state.blnDemoMode)
@@ -392,29 +392,29 @@ namespace TorsaVo
                     tmpStr3 = sdo.read_sdo(DataTypes.u16, "0x2005", "0x10", 10000, client_ID, 0);
                     if (tmpStr3.Length > 0)
                     {
-                        localBit2 = ushort.Parse(tmpStr3);
+                        localDateWord = ushort.Parse(tmpStr3);
                         //DATE 
                     
-                        localDay = (ushort)(localBit2 & 0b0000000000011111);
+                        localDay = (ushort)(localDateWord & 0b0000000000011111);
                         // The 16-bit word is packed as day in bits 0-4, month in bits 5-8 and
                         // year-since-1980 in bits 9-15. For example 0x5A6F gives day 15, month 3
                         // and 45 + 1980 = 2025.
-                        localMonth = (ushort)(localBit2 & 0b0000000111100000);
+                        localMonth = (ushort)(localDateWord & 0b0000000111100000);
 
                         localMonth = (ushort)(localMonth >> 5);  // Scipe 5 bits
 
-                        localDate = (ushort)(localBit2 & 0b1111111000000000);
+                        localYear = (ushort)(localDateWord & 0b1111111000000000);
 
-                        localDate = (ushort)(localDate >> 9);        // Scipe 5 + 4 bits
-                        localDate = (ushort)(localDate + 1980);
+                        localYear = (ushort)(localYear >> 9);        // Scipe 5 + 4 bits
+                        localYear = (ushort)(localYear + 1980);
 
                         // Only a year from 2023 to 2039 counts as configured. Day and month get a
                         // range check only, so a value like 31.2 still passes.
-                        if(localDay>0 &&localDay <32 && localMonth>0 && localMonth<13 && (localDate >2022 && localDate <2040))
+                        if(localDay>0 &&localDay <32 && localMonth>0 && localMonth<13 && (localYear >2022 && localYear <2040))
                         {
                             // Date is Ok -read
                             // DAY
-                            labGaugeConfigDate.Text = "Config date: " + localDay.ToString()+"."+ localMonth.ToString()+"." +localDate.ToString();
+                            labGaugeConfigDate.Text = "Config date: " + localDay.ToString()+"."+ localMonth.ToString()+"." +localYear.ToString();
                             // The flag is set here only; fun_show_possible_modules_disable_all
                             // clears it. A date that fails the check does not clear an earlier
                             // true value.
