@@ -230,9 +230,9 @@ namespace TorsaVo
                     // shown. At i = 63 the shift count is 64, and C# masks a ulong shift count to
                     // 6 bits, so that pass reads bit 0 again. That makes bit 0 appear as alarm row
                     // 64, not row 0.
-                    ulong greenLED = (locActiveAlarm >> i + 1) & (BITMASK);
+                    ulong alarmBit = (locActiveAlarm >> i + 1) & (BITMASK);
 
-                    if (greenLED == 1)
+                    if (alarmBit == 1)
                     {
                         // One or many alarm bits found
                         colorAlarmLineColor = Color.Black;
