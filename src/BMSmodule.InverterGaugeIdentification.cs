@@ -531,8 +531,8 @@ namespace TorsaVo
         {
             // A first character of '?' (63), or an empty reply, is taken as an unreadable code.
             // Otherwise every '?' is stripped and at most 16 characters are kept.
-            sbyte bytetime = tmpString.Length > 0 ? (sbyte)tmpString[0] : (sbyte)63;
-            if (bytetime == 63)
+            sbyte firstChar = tmpString.Length > 0 ? (sbyte)tmpString[0] : (sbyte)63;
+            if (firstChar == 63)
                 return "";
             String tmpStri = tmpString.Replace("?","");
             return tmpStri.Substring(0, Math.Min(16, tmpStri.Length));
