@@ -530,18 +530,18 @@ namespace TorsaVo
                 // Convert.ToUInt16 throws on an empty or non-numeric reply, and the catch below
                 // then ends the whole read early, so the counters after this one are never added
                 // and the table shows only the entries read so far.
-                UInt32 strSDOAmp = Convert.ToUInt16(getCounters);
+                UInt32 uint32SDOAmp = Convert.ToUInt16(getCounters);
                 // The raw value is scaled by 10 to give mA, for example a reply of 1500 becomes
                 // 15000. The multiply is done in UInt32, so 7000 becomes 70000 without wrapping.
-                strSDOAmp *= 10;
+                uint32SDOAmp *= 10;
                 // An integer has no fraction, so the "0.0" format always prints ".0", for example
                 // 15000 prints as "15000.0".
-                global_var.lifetime_data.Add("Maximum Discharge Current (mA)", strSDOAmp.ToString("0.0"));
+                global_var.lifetime_data.Add("Maximum Discharge Current (mA)", uint32SDOAmp.ToString("0.0"));
 
                 getCounters = sdo.read_sdo(CanOpen.DataTypes.u16, "0x6004", "0x0A", 10000, client_ID, 0);
-                strSDOAmp = Convert.ToUInt16(getCounters);
-                strSDOAmp *= 10;
-                global_var.lifetime_data.Add("Maximum Charge Current (mA)", strSDOAmp.ToString("0.0"));
+                uint32SDOAmp = Convert.ToUInt16(getCounters);
+                uint32SDOAmp *= 10;
+                global_var.lifetime_data.Add("Maximum Charge Current (mA)", uint32SDOAmp.ToString("0.0"));
 
                 getCounters = sdo.read_sdo(CanOpen.DataTypes.u32, "0x6004", "0x0B", 10000, client_ID, 0);
                 global_var.lifetime_data.Add("Charge Time (sec)", getCounters);
