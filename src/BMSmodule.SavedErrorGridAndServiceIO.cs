@@ -43,21 +43,21 @@ namespace TorsaVo
                          // aliveTime is in milliseconds and is shown as whole seconds split into
                          // days, hours, minutes and seconds. For example, 90061000 ms becomes
                          // 90061 s, which is 1 day, 1 hour, 1 minute and 1 second.
-                         double tmp1 = global_var.errors_on_electronic.error_list[tmp].aliveTime;
-                        tmp1 = tmp1 / 1000;
+                         double aliveTime = global_var.errors_on_electronic.error_list[tmp].aliveTime;
+                        aliveTime = aliveTime / 1000;
                         // Convert.ToUInt32 rounds the double to the nearest whole second instead
                         // of truncating it. It throws OverflowException for a negative value or
                         // one above uint.MaxValue, and that exception ends the whole listing in
                         // the catch.
-                        uint tmp2 = Convert.ToUInt32(tmp1);
+                        uint restSeconds = Convert.ToUInt32(aliveTime);
 
                         // Each step divides by the unit size and keeps the remainder for the next
                         // smaller unit. The order of days, then hours, then minutes, then seconds
                         // must stay as it is.
-                        uint days = tmp2 / (86400); tmp2 = tmp2 % (86400);
-                        uint hour = tmp2 / (3600); tmp2 = tmp2 % (3600);
-                        uint minutes = tmp2 / (60); tmp2 = tmp2 % (60);
-                        uint sec = tmp2;
+                        uint days = restSeconds / (86400); restSeconds = restSeconds % (86400);
+                        uint hour = restSeconds / (3600); restSeconds = restSeconds % (3600);
+                        uint minutes = restSeconds / (60); restSeconds = restSeconds % (60);
+                        uint sec = restSeconds;
 
                         dataGridView_download_error.Rows.Add(new object[] { "Alive time ", days.ToString("0"),"days" });
                         dataGridView_download_error.Rows.Add(new object[] { "", hour.ToString("0"), "hour" });
