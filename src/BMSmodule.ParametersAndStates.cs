@@ -726,8 +726,8 @@ namespace TorsaVo
                     // Bit i+1 is tested for pass i, so the alarm table is indexed from 1. On the
                     // last pass (i = 63) the shift count is 64, which C# masks to 0 for a UInt64,
                     // so that pass tests bit 0.
-                    UInt64 tmp = (actualError >> (i + 1)) & mask;
-                    if (tmp == 1)
+                    UInt64 alarmBit = (actualError >> (i + 1)) & mask;
+                    if (alarmBit == 1)
                     {
                         colorAlarmLineColor = Color.Black;
                         if (blnCleanActiveAlarm)
