@@ -704,13 +704,11 @@ namespace TorsaVo
             // parse active errors if exist.
             UInt64 actualError;
             UInt64 mask = 1;
-            UInt64 check = 1;
             bool blnCleanActiveAlarm;
             int nbActiveAlarms = 0;
 
             try
             {
-                check = 1;
                 blnCleanActiveAlarm = true;
                 nbActiveAlarms = 0;
                 // Yellow stays the line colour when no alarm bit is set. The first set bit turns
