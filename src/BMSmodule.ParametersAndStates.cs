@@ -281,7 +281,6 @@ namespace TorsaVo
                 }
 
                 pocet = DeviceProfile.array_EDS.Count();
-                int EDS6000index = 0;
                 String EDSDataType = "";
                 for (int ii = 0; ii < pocet; ii++)
                 {
