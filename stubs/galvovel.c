@@ -91,7 +91,7 @@ static const char *const alarm_names[] = {
     "Undervoltage cell BQ", "Overvoltage cell", "Overvoltage pack", "Overvoltage cell BQ",
     "Overcurrent discharge 1", "Overcurrent discharge 2", "Overcurrent discharge BQ3",
     "Shortcircuit discharge BQ", "Overcurrent charge BQ", "BQ config registers error",
-    "Charging FET", "Discharging FET", "Safety Periodic test", "Cell monitor communication fail",
+    "Charging FET", "Discharging FET", "Safety Periodic test", "BQ76940 Communication Fail",
     "BQ internal error", "Temperature difference", "Pack temperature sensor short/open",
     "Overtemperature FET", "Undertemperature discharge", "Overtemperature discharge",
     "HW UnderTemperature discharge (BQ)", "HW OverTemperature discharge (BQ)",
