@@ -51,30 +51,30 @@ namespace TorsaVo.CanOpen
                 // length, whatever bytes it holds.
                 char byteTemp;
 
-                int i1 = 0;
+                int record = 0;
 
                 // The record count is fixed at 64 whatever the buffer length, so a short buffer
                 // ends the loop through the exception.
-                while (i1 < 64)
+                while (record < 64)
                 {
                     // The row is cleared before any fields are added, so a duplicate key cannot be
                     // added on a second parse, and rows for a failed record stay empty.
-                    global_var.errorTable[i1].Clear();
+                    global_var.errorTable[record].Clear();
 
                     parsed_data_error_t _error = new parsed_data_error_t();
 
                     /*  uint32 timestamp */
                     timestamp = binReader.ReadUInt32();
                     _error.timeStamp = diagnosis_function.unixTimeStamp(timestamp);
-                    global_var.errorTable[i1].Add("Time", diagnosis_function.unixTimeStamp(timestamp).ToString());
+                    global_var.errorTable[record].Add("Time", diagnosis_function.unixTimeStamp(timestamp).ToString());
 
 
 
                     _error.aliveTime = binReader.ReadUInt64();
                     _error.errID = binReader.ReadByte();  /*  error ID */
 
-                    global_var.errorTable[i1].Add("aliveTime (day:hour:min:sec)", common_functions.fun_alive_time(_error.aliveTime));
-                    global_var.errorTable[i1].Add("Error ID ", _error.errID.ToString());
+                    global_var.errorTable[record].Add("aliveTime (day:hour:min:sec)", common_functions.fun_alive_time(_error.aliveTime));
+                    global_var.errorTable[record].Add("Error ID ", _error.errID.ToString());
 
                     /*  char errNameString[50]  */
 
@@ -88,7 +88,7 @@ namespace TorsaVo.CanOpen
                             _error.byte_safety_reason = byteTemp;
                         }
                     }
-                    global_var.errorTable[i1].Add("Error description", _error.errNameString);
+                    global_var.errorTable[record].Add("Error description", _error.errNameString);
 
                     // safety reasons error test
                     if (_error.byte_safety_reason > 96)
@@ -97,10 +97,10 @@ namespace TorsaVo.CanOpen
                         // gives row 1. A code too large for the table throws and ends parsing.
                         byte safetyReasonRow = (byte)_error.byte_safety_reason;
                         safetyReasonRow = (byte)(safetyReasonRow - 96);
-                        global_var.errorTable[i1].Add("Safety reason", plc_safety.safeReason[safetyReasonRow, 0]);
+                        global_var.errorTable[record].Add("Safety reason", plc_safety.safeReason[safetyReasonRow, 0]);
                     }
                     else
-                        global_var.errorTable[i1].Add("Safety reason", "");
+                        global_var.errorTable[record].Add("Safety reason", "");
 
                     /* Firmware version, 4bytes
                      * Bootloader version, 4bytes
@@ -117,24 +117,24 @@ namespace TorsaVo.CanOpen
                     _error.state = binReader.ReadUInt16();
                     _error.balanceMask = binReader.ReadUInt16();
 
-                    global_var.errorTable[i1].Add("FW Version (HEX)", _error.fwVersion.ToString("X"));
-                    global_var.errorTable[i1].Add("Bootloader Version (HEX)", _error.bootloaderVersion.ToString("X"));
+                    global_var.errorTable[record].Add("FW Version (HEX)", _error.fwVersion.ToString("X"));
+                    global_var.errorTable[record].Add("Bootloader Version (HEX)", _error.bootloaderVersion.ToString("X"));
 
                     string hwVersion;
 
                     hwVersion = _error.hwVersionLogic.ToString() + "." + _error.hwVersionLogic_2.ToString();
 
-                    global_var.errorTable[i1].Add("HW Version Logic", hwVersion);
+                    global_var.errorTable[record].Add("HW Version Logic", hwVersion);
 
                     hwVersion = _error.hwVersionPower.ToString() + "." + _error.hwVersionPower_2.ToString();
 
-                    global_var.errorTable[i1].Add("HW Version Power", hwVersion);
+                    global_var.errorTable[record].Add("HW Version Power", hwVersion);
 
 
                     // Only the low byte of the 16-bit state is used for the name lookup.
-                    global_var.errorTable[i1].Add("State", module_state_function.funState_getState((byte)_error.state));
+                    global_var.errorTable[record].Add("State", module_state_function.funState_getState((byte)_error.state));
 
-                    global_var.errorTable[i1].Add("Balance Mask (HEX)", _error.balanceMask.ToString("X"));
+                    global_var.errorTable[record].Add("Balance Mask (HEX)", _error.balanceMask.ToString("X"));
 
                     // temperatures
                     _error.temperature.fet1 = binReader.ReadInt16();
@@ -259,7 +259,7 @@ namespace TorsaVo.CanOpen
                     // record cut off by the end of the buffer never appears in error_list.
                     this.error_list.Add(_error);
 
-                    i1++;
+                    record++;
                 }
 
 
