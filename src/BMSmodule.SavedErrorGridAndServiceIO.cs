@@ -33,17 +33,17 @@ namespace TorsaVo
                     // 1-based record numbers, so subtracting 1 gives the index into error_list. If
                     // the text is not a key, the lookup throws and the catch below logs it. Any
                     // rows added before the throw stay in the grid.
-                    int tmp = saved_error_number[comboBox_SelectSavedError.Text] - 1;
+                    int errorIndex = saved_error_number[comboBox_SelectSavedError.Text] - 1;
 
 
-                    dataGridView_download_error.Rows.Add(new object[] { "Time Stamp" ,(global_var.errors_on_electronic.error_list[tmp].timeStamp).ToString(),""});
+                    dataGridView_download_error.Rows.Add(new object[] { "Time Stamp" ,(global_var.errors_on_electronic.error_list[errorIndex].timeStamp).ToString(),""});
 
 
                     {
                          // aliveTime is in milliseconds and is shown as whole seconds split into
                          // days, hours, minutes and seconds. For example, 90061000 ms becomes
                          // 90061 s, which is 1 day, 1 hour, 1 minute and 1 second.
-                         double aliveTime = global_var.errors_on_electronic.error_list[tmp].aliveTime;
+                         double aliveTime = global_var.errors_on_electronic.error_list[errorIndex].aliveTime;
                         aliveTime = aliveTime / 1000;
                         // Convert.ToUInt32 rounds the double to the nearest whole second instead
                         // of truncating it. It throws OverflowException for a negative value or
@@ -66,87 +66,87 @@ namespace TorsaVo
 
 
                     }
-                    dataGridView_download_error.Rows.Add(new object[] { "Err ID", (global_var.errors_on_electronic.error_list[tmp].errID) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Err Name String", (global_var.errors_on_electronic.error_list[tmp].errNameString) });
-                    if ((global_var.errors_on_electronic.error_list[tmp].byte_safety_reason) > 96)
+                    dataGridView_download_error.Rows.Add(new object[] { "Err ID", (global_var.errors_on_electronic.error_list[errorIndex].errID) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Err Name String", (global_var.errors_on_electronic.error_list[errorIndex].errNameString) });
+                    if ((global_var.errors_on_electronic.error_list[errorIndex].byte_safety_reason) > 96)
                     {
-                        if ((global_var.errors_on_electronic.error_list[tmp].byte_safety_reason) > 96)
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byte_safety_reason) > 96)
                         {
                             // Reason codes above 96 are shifted down by 96 to index the first
                             // dimension of plc_safety.safeReason. For example, a code of 97 reads
                             // row 1. The row is only added for codes above 96.
-                            byte index = (byte)global_var.errors_on_electronic.error_list[tmp].byte_safety_reason;
+                            byte index = (byte)global_var.errors_on_electronic.error_list[errorIndex].byte_safety_reason;
                             index = (byte)(index - 96);
                             dataGridView_download_error.Rows.Add(new object[] { "Safety reason", plc_safety.safeReason[index, 0], "" });
                         }
                     }
-                    dataGridView_download_error.Rows.Add(new object[] { "FW Version", (global_var.errors_on_electronic.error_list[tmp].fwVersion).ToString("X"),"hex" });
-                    dataGridView_download_error.Rows.Add(new object[] { "Bootloader Version", (global_var.errors_on_electronic.error_list[tmp].bootloaderVersion).ToString("X"), "hex" });
-                    string tmp_s = (global_var.errors_on_electronic.error_list[tmp].hwVersionLogic).ToString() + "." + (global_var.errors_on_electronic.error_list[tmp].hwVersionLogic_2).ToString();
+                    dataGridView_download_error.Rows.Add(new object[] { "FW Version", (global_var.errors_on_electronic.error_list[errorIndex].fwVersion).ToString("X"),"hex" });
+                    dataGridView_download_error.Rows.Add(new object[] { "Bootloader Version", (global_var.errors_on_electronic.error_list[errorIndex].bootloaderVersion).ToString("X"), "hex" });
+                    string tmp_s = (global_var.errors_on_electronic.error_list[errorIndex].hwVersionLogic).ToString() + "." + (global_var.errors_on_electronic.error_list[errorIndex].hwVersionLogic_2).ToString();
                     dataGridView_download_error.Rows.Add(new object[] { "HW Version Logic ", tmp_s });
-                    tmp_s = (global_var.errors_on_electronic.error_list[tmp].hwVersionPower).ToString() + "." + (global_var.errors_on_electronic.error_list[tmp].hwVersionPower_2).ToString();
+                    tmp_s = (global_var.errors_on_electronic.error_list[errorIndex].hwVersionPower).ToString() + "." + (global_var.errors_on_electronic.error_list[errorIndex].hwVersionPower_2).ToString();
                     dataGridView_download_error.Rows.Add(new object[] { "HW Version Power ", tmp_s });
 
-                    dataGridView_download_error.Rows.Add(new object[] { "State", module_state_function.funState_getState(Convert.ToByte((global_var.errors_on_electronic.error_list[tmp].state))) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Balance Mask", (global_var.errors_on_electronic.error_list[tmp].balanceMask) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[tmp].temperature.fet1) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[tmp].temperature.fet2) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[tmp].temperature.fet3) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 1", (global_var.errors_on_electronic.error_list[tmp].temperature.pack1) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 2", (global_var.errors_on_electronic.error_list[tmp].temperature.pack2) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 3", (global_var.errors_on_electronic.error_list[tmp].temperature.pack3) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 4", (global_var.errors_on_electronic.error_list[tmp].temperature.pack4) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Cpu", (global_var.errors_on_electronic.error_list[tmp].temperature.cpu) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq raw", (global_var.errors_on_electronic.error_list[tmp].current.bq_raw) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq actual", (global_var.errors_on_electronic.error_list[tmp].current.bq_actual) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq max chg", (global_var.errors_on_electronic.error_list[tmp].current.bq_max_chg) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq max dsg", (global_var.errors_on_electronic.error_list[tmp].current.bq_max_dsg) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Max alloved chg", (global_var.errors_on_electronic.error_list[tmp].current.maxAllowed_chg) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Current Max alloved dsg", (global_var.errors_on_electronic.error_list[tmp].current.maxAllowed_dsg) });
+                    dataGridView_download_error.Rows.Add(new object[] { "State", module_state_function.funState_getState(Convert.ToByte((global_var.errors_on_electronic.error_list[errorIndex].state))) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Balance Mask", (global_var.errors_on_electronic.error_list[errorIndex].balanceMask) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[errorIndex].temperature.fet1) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[errorIndex].temperature.fet2) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Fet", (global_var.errors_on_electronic.error_list[errorIndex].temperature.fet3) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 1", (global_var.errors_on_electronic.error_list[errorIndex].temperature.pack1) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 2", (global_var.errors_on_electronic.error_list[errorIndex].temperature.pack2) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 3", (global_var.errors_on_electronic.error_list[errorIndex].temperature.pack3) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Pack 4", (global_var.errors_on_electronic.error_list[errorIndex].temperature.pack4) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Temperature Cpu", (global_var.errors_on_electronic.error_list[errorIndex].temperature.cpu) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq raw", (global_var.errors_on_electronic.error_list[errorIndex].current.bq_raw) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq actual", (global_var.errors_on_electronic.error_list[errorIndex].current.bq_actual) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq max chg", (global_var.errors_on_electronic.error_list[errorIndex].current.bq_max_chg) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Bq max dsg", (global_var.errors_on_electronic.error_list[errorIndex].current.bq_max_dsg) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Max alloved chg", (global_var.errors_on_electronic.error_list[errorIndex].current.maxAllowed_chg) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Current Max alloved dsg", (global_var.errors_on_electronic.error_list[errorIndex].current.maxAllowed_dsg) });
 
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Pack", (global_var.errors_on_electronic.error_list[tmp].voltage.adcPack) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Ref", (global_var.errors_on_electronic.error_list[tmp].voltage.adcRef) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Bat", (global_var.errors_on_electronic.error_list[tmp].voltage.adcBat) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Cell1", (global_var.errors_on_electronic.error_list[tmp].voltage.adcCell1) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells1", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells1) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells2", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells2) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells3", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells3) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells4", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells4) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells5", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells5) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells6", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells6) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells7", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells7) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells8", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells8) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells9", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells9) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells10", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells10) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells11", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells11) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells12", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells12) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells13", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells13) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells14", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells14) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells15", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells15) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells16", (global_var.errors_on_electronic.error_list[tmp].voltage.bqCells16) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Akku", (global_var.errors_on_electronic.error_list[tmp].voltage.bqAkku) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack", (global_var.errors_on_electronic.error_list[tmp].voltage.bqPack) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack min", (global_var.errors_on_electronic.error_list[tmp].voltage.bqPack_min) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack max", (global_var.errors_on_electronic.error_list[tmp].voltage.bqPack_max) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Pack", (global_var.errors_on_electronic.error_list[errorIndex].voltage.adcPack) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Ref", (global_var.errors_on_electronic.error_list[errorIndex].voltage.adcRef) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Bat", (global_var.errors_on_electronic.error_list[errorIndex].voltage.adcBat) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage ADC Cell1", (global_var.errors_on_electronic.error_list[errorIndex].voltage.adcCell1) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells1", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells1) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells2", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells2) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells3", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells3) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells4", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells4) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells5", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells5) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells6", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells6) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells7", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells7) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells8", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells8) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells9", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells9) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells10", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells10) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells11", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells11) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells12", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells12) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells13", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells13) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells14", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells14) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells15", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells15) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Cells16", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqCells16) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Akku", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqAkku) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqPack) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack min", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqPack_min) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Voltage Bq Pack max", (global_var.errors_on_electronic.error_list[errorIndex].voltage.bqPack_max) });
 
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Other", (global_var.errors_on_electronic.error_list[tmp].errCounter.other) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Under Voltage", (global_var.errors_on_electronic.error_list[tmp].errCounter.underVoltage) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Voltage", (global_var.errors_on_electronic.error_list[tmp].errCounter.overVoltage) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Current DSC", (global_var.errors_on_electronic.error_list[tmp].errCounter.overCurrentDSC) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Current CHG", (global_var.errors_on_electronic.error_list[tmp].errCounter.overCurrentCHG) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Periodic Test", (global_var.errors_on_electronic.error_list[tmp].errCounter.periodicTest) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter BQ", (global_var.errors_on_electronic.error_list[tmp].errCounter.bq) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature", (global_var.errors_on_electronic.error_list[tmp].errCounter.temperature) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature DSC", (global_var.errors_on_electronic.error_list[tmp].errCounter.temperatureDSC) });
-                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature CHG", (global_var.errors_on_electronic.error_list[tmp].errCounter.temperatureCHG) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Other", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.other) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Under Voltage", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.underVoltage) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Voltage", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.overVoltage) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Current DSC", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.overCurrentDSC) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Over Current CHG", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.overCurrentCHG) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Periodic Test", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.periodicTest) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter BQ", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.bq) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.temperature) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature DSC", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.temperatureDSC) });
+                    dataGridView_download_error.Rows.Add(new object[] { "Counter Temperature CHG", (global_var.errors_on_electronic.error_list[errorIndex].errCounter.temperatureCHG) });
 
-                    dataGridView_download_error.Rows.Add(new object[] { "SOC", (global_var.errors_on_electronic.error_list[tmp].SOC) });
-                    dataGridView_download_error.Rows.Add(new object[] { "SOH", (global_var.errors_on_electronic.error_list[tmp].SOH) });
+                    dataGridView_download_error.Rows.Add(new object[] { "SOC", (global_var.errors_on_electronic.error_list[errorIndex].SOC) });
+                    dataGridView_download_error.Rows.Add(new object[] { "SOH", (global_var.errors_on_electronic.error_list[errorIndex].SOH) });
 
-                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Remaining", (global_var.errors_on_electronic.error_list[tmp].capacity.remaining), "mAh" });
-                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Full Charge", (global_var.errors_on_electronic.error_list[tmp].capacity.fullCharge), "mAh" });
-                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Full Available", (global_var.errors_on_electronic.error_list[tmp].capacity.fullAvailable), "mAh" });
-                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Remaining", (global_var.errors_on_electronic.error_list[tmp].capacity.design), "mAh" });
+                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Remaining", (global_var.errors_on_electronic.error_list[errorIndex].capacity.remaining), "mAh" });
+                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Full Charge", (global_var.errors_on_electronic.error_list[errorIndex].capacity.fullCharge), "mAh" });
+                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Full Available", (global_var.errors_on_electronic.error_list[errorIndex].capacity.fullAvailable), "mAh" });
+                    dataGridView_download_error.Rows.Add(new object[] { "Capacity Remaining", (global_var.errors_on_electronic.error_list[errorIndex].capacity.design), "mAh" });
 
                     // The rows from here to the end of the listing are added only when
                     // versionFW_bmsWindow is at least 131850. For lower values the grid stops
@@ -158,39 +158,39 @@ namespace TorsaVo
                         // below them.
                         if (version.byteGUIversion == version.byteGUIversion_set_dev)
                         {
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 1", (global_var.errors_on_electronic.error_list[tmp].cellResistance_1), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 2", (global_var.errors_on_electronic.error_list[tmp].cellResistance_2), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 3", (global_var.errors_on_electronic.error_list[tmp].cellResistance_3), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 4", (global_var.errors_on_electronic.error_list[tmp].cellResistance_4), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 5", (global_var.errors_on_electronic.error_list[tmp].cellResistance_5), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 6", (global_var.errors_on_electronic.error_list[tmp].cellResistance_6), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 7", (global_var.errors_on_electronic.error_list[tmp].cellResistance_7), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 8", (global_var.errors_on_electronic.error_list[tmp].cellResistance_8), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 9", (global_var.errors_on_electronic.error_list[tmp].cellResistance_9), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 10", (global_var.errors_on_electronic.error_list[tmp].cellResistance_10), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 11", (global_var.errors_on_electronic.error_list[tmp].cellResistance_11), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 12", (global_var.errors_on_electronic.error_list[tmp].cellResistance_12), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 13", (global_var.errors_on_electronic.error_list[tmp].cellResistance_13), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 14", (global_var.errors_on_electronic.error_list[tmp].cellResistance_14), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 15", (global_var.errors_on_electronic.error_list[tmp].cellResistance_15), "0.1 miliOhm" });
-                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 16", (global_var.errors_on_electronic.error_list[tmp].cellResistance_16), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 1", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_1), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 2", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_2), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 3", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_3), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 4", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_4), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 5", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_5), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 6", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_6), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 7", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_7), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 8", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_8), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 9", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_9), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 10", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_10), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 11", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_11), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 12", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_12), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 13", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_13), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 14", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_14), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 15", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_15), "0.1 miliOhm" });
+                            dataGridView_download_error.Rows.Add(new object[] { "Cell resistence 16", (global_var.errors_on_electronic.error_list[errorIndex].cellResistance_16), "0.1 miliOhm" });
                         }
 
 
-                        dataGridView_download_error.Rows.Add(new object[] { "Energy IN ", (global_var.errors_on_electronic.error_list[tmp].energIn), "100Wh" });
-                        dataGridView_download_error.Rows.Add(new object[] { "Energy OUT", (global_var.errors_on_electronic.error_list[tmp].energOut), "100Wh" });
+                        dataGridView_download_error.Rows.Add(new object[] { "Energy IN ", (global_var.errors_on_electronic.error_list[errorIndex].energIn), "100Wh" });
+                        dataGridView_download_error.Rows.Add(new object[] { "Energy OUT", (global_var.errors_on_electronic.error_list[errorIndex].energOut), "100Wh" });
                         string tmp_button;
                         // Bit 4 of byteDIP_switch is shown as the button state, and bits 3 to 0
                         // are printed most significant first. For example, 0x1A gives button "1"
                         // and DIP "0b 1010".
-                        if ((global_var.errors_on_electronic.error_list[tmp].byteDIP_switch & 0x10) != 0) tmp_button = "1"; else tmp_button = "0";
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byteDIP_switch & 0x10) != 0) tmp_button = "1"; else tmp_button = "0";
                         // This overwrites tmp_s, which still holds the power hardware version
                         // string from above. The next three lines append to it.
-                        if ((global_var.errors_on_electronic.error_list[tmp].byteDIP_switch & 0x08) != 0) tmp_s = "1"; else tmp_s = "0";
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byteDIP_switch & 0x08) != 0) tmp_s = "1"; else tmp_s = "0";
 
-                        if ((global_var.errors_on_electronic.error_list[tmp].byteDIP_switch & 0x04) != 0) tmp_s += "1"; else tmp_s += "0";
-                        if ((global_var.errors_on_electronic.error_list[tmp].byteDIP_switch & 0x02) != 0) tmp_s += "1"; else tmp_s += "0";
-                        if ((global_var.errors_on_electronic.error_list[tmp].byteDIP_switch & 0x01) != 0) tmp_s += "1"; else tmp_s += "0";
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byteDIP_switch & 0x04) != 0) tmp_s += "1"; else tmp_s += "0";
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byteDIP_switch & 0x02) != 0) tmp_s += "1"; else tmp_s += "0";
+                        if ((global_var.errors_on_electronic.error_list[errorIndex].byteDIP_switch & 0x01) != 0) tmp_s += "1"; else tmp_s += "0";
                         dataGridView_download_error.Rows.Add(new object[] { "Button Status", tmp_button, "" });
                         dataGridView_download_error.Rows.Add(new object[] { "DIP switch", "0b " + tmp_s, "" });
                         // tmp_s is cleared so that an inverter code outside 0 to 5 shows an empty
@@ -198,7 +198,7 @@ namespace TorsaVo
                         tmp_s = "";
                         // Only codes 0 to 5 have names. Any other value falls to the default
                         // branch and leaves the text empty.
-                        switch ((global_var.errors_on_electronic.error_list[tmp].byteInverter_type))
+                        switch ((global_var.errors_on_electronic.error_list[errorIndex].byteInverter_type))
                         {
                             case 0:
                                 tmp_s = "Victron_inverter";
@@ -223,12 +223,12 @@ namespace TorsaVo
                                 break;
                         }
                         dataGridView_download_error.Rows.Add(new object[] { "inverter type", tmp_s, "" });
-                        dataGridView_download_error.Rows.Add(new object[] { "node id", (global_var.errors_on_electronic.error_list[tmp].byteNode_id), "" });
-                        dataGridView_download_error.Rows.Add(new object[] { "num of modules", (global_var.errors_on_electronic.error_list[tmp].byteNnum_of_modules), "" });
-                        dataGridView_download_error.Rows.Add(new object[] { "Charge voltage", (global_var.errors_on_electronic.error_list[tmp].double_charge_voltage), "V" });
+                        dataGridView_download_error.Rows.Add(new object[] { "node id", (global_var.errors_on_electronic.error_list[errorIndex].byteNode_id), "" });
+                        dataGridView_download_error.Rows.Add(new object[] { "num of modules", (global_var.errors_on_electronic.error_list[errorIndex].byteNnum_of_modules), "" });
+                        dataGridView_download_error.Rows.Add(new object[] { "Charge voltage", (global_var.errors_on_electronic.error_list[errorIndex].double_charge_voltage), "V" });
 
-                        dataGridView_download_error.Rows.Add(new object[] { "Reset Reason", (global_var.errors_on_electronic.error_list[tmp].byte_reset_reason).ToString("X"), "HEX" });
-                        dataGridView_download_error.Rows.Add(new object[] { "Gauge Status", (global_var.errors_on_electronic.error_list[tmp].byte_gauge_status).ToString("X"), "HEX" });
+                        dataGridView_download_error.Rows.Add(new object[] { "Reset Reason", (global_var.errors_on_electronic.error_list[errorIndex].byte_reset_reason).ToString("X"), "HEX" });
+                        dataGridView_download_error.Rows.Add(new object[] { "Gauge Status", (global_var.errors_on_electronic.error_list[errorIndex].byte_gauge_status).ToString("X"), "HEX" });
 
                     }
               
