@@ -72,9 +72,9 @@ namespace TorsaVo
             {
                 InitializeComponent();
             }
-            catch (Exception ex30)
+            catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Update, 1, "Update", ex30.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Update, 1, "Update", ex.ToString());
                 // A failed layout setup also zeroes numberOfBMS, the same as a failed version
                 // read.
                 module_state.numberOfBMS = 0;
@@ -139,10 +139,10 @@ namespace TorsaVo
                 if (updateFW_variables.strUpdateFW_FilePath.Length > 5) labFWupdate_value_03.Text = updateFW_variables.strUpdateFW_FilePath;
                 if (updateFW_variables.strUpdateFW_FileName.Length > 5) labFWupdate_value_04.Text = updateFW_variables.strUpdateFW_FileName;
             }
-            catch(Exception ex29)
+            catch(Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_UpdateLoad, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex29.ToString());
-                MessageBox.Show(ex29.Message, "Error");
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_UpdateLoad, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
+                MessageBox.Show(ex.Message, "Error");
             }
         }
 
@@ -280,9 +280,9 @@ namespace TorsaVo
                     }
                 }
             }
-            catch (Exception ex31)
+            catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Timer_update_Tick, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex31.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Timer_update_Tick, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
         }
 
@@ -334,9 +334,9 @@ namespace TorsaVo
                     bootloader_version.Text = updateFW_variables.ElectronicBLVersion;
                 }
             }
-            catch (Exception ex4)
+            catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_ReadBMSVersion, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex4.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_ReadBMSVersion, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
 
         }
@@ -384,11 +384,11 @@ namespace TorsaVo
                 }
                 fd.Dispose();
             }
-            catch (Exception ex30)
+            catch (Exception ex)
             {
                 // A file that can't be read as firmware is not offered for the update.
                 BL_update.Visible = false;
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Load_bin_Click, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex30.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Load_bin_Click, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
         }
 
@@ -540,9 +540,9 @@ namespace TorsaVo
                 confirmation.Show();
                 timer2.Enabled = true;
             }
-            catch (Exception ex32)
+            catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_BL_update_Click, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex32.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_BL_update_Click, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
         }
 
@@ -638,9 +638,9 @@ namespace TorsaVo
                 // still gets its closing step.
                 if (global_var.blnGlobalData_update_is_no_possible) updateFW_functions.function_updateFW_end_test_update_not_possible();
             }
-            catch (Exception ex11)
+            catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex11.ToString());              
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Bootloader, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());              
             }
 
         }

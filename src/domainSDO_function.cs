@@ -24,16 +24,16 @@ namespace TorsaVo
                     timeOut = global_var.setting_intTime_TimeOut_read_domain_LAN * 10;
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show("funSDOdomain_setTimeOut   " + ex1.ToString());
+                MessageBox.Show("funSDOdomain_setTimeOut   " + ex.ToString());
                 writeFile.funWriteFile_APP_LOG(
                     logs_errors.LOG_ERROR,
                     logs_errors.LogInfo_Module_domainSDO,
                     logs_errors.LogError_domainSDO_funSDOdomain_setTimeOut,
                     1,
                     "funSDOdomain_setTimeOut",
-                    ex1.ToString());
+                    ex.ToString());
             }
             return timeOut;
         }

@@ -47,7 +47,7 @@ namespace TorsaVo
             }
             catch (Exception ex)
             {
-                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Update, 1, System.Reflection.MethodBase.GetCurrentMethod().Name.ToString(), ex.ToString());
+                writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Update, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
         }
 
