@@ -56,23 +56,23 @@ namespace TorsaVo
             if (normalobj.Success)
             {
                 CanObjectEDS eds = new CanObjectEDS();
-                eds.Number = normalobj.Groups["index"].Value.ToString();
-                eds.ParameterName = normalobj.Groups["name"].Value.ToString();
-                eds.ObjectType = normalobj.Groups["objtype"].Value.ToString();
-                eds.DataType = normalobj.Groups["datatype"].Value.ToString();
-                eds.AccessType = normalobj.Groups["accesstype"].Value.ToString();
-                eds.DefaultValue = normalobj.Groups["defaultvalue"].Value.ToString();
-                eds.PDOMapping = normalobj.Groups["pdomapping"].Value.ToString();
+                eds.Number = normalobj.Groups["index"].Value;
+                eds.ParameterName = normalobj.Groups["name"].Value;
+                eds.ObjectType = normalobj.Groups["objtype"].Value;
+                eds.DataType = normalobj.Groups["datatype"].Value;
+                eds.AccessType = normalobj.Groups["accesstype"].Value;
+                eds.DefaultValue = normalobj.Groups["defaultvalue"].Value;
+                eds.PDOMapping = normalobj.Groups["pdomapping"].Value;
                 array_EDS.Add(eds);
                 
             }
             else if (arrayobj.Success)
             {
                 CanObjectEDS eds = new CanObjectEDS();
-                eds.Number = arrayobj.Groups["index"].Value.ToString();
-                eds.SubNumber = arrayobj.Groups["subnumber"].Value.ToString();
-                eds.ParameterName = arrayobj.Groups["name"].Value.ToString();
-                eds.ObjectType = arrayobj.Groups["objtype"].Value.ToString();
+                eds.Number = arrayobj.Groups["index"].Value;
+                eds.SubNumber = arrayobj.Groups["subnumber"].Value;
+                eds.ParameterName = arrayobj.Groups["name"].Value;
+                eds.ObjectType = arrayobj.Groups["objtype"].Value;
                 // The empty sub list is what later subindex sections are appended to.
                 eds.sub = new List<CanObjectEDS>();
                 array_EDS.Add(eds);
@@ -82,15 +82,15 @@ namespace TorsaVo
                 // A subindex entry is attached to the last object added, so the parent header must
                 // come before its subentries. If array_EDS is empty, indexing Count - 1 throws.
                 CanObjectEDS eds = new CanObjectEDS();
-                eds.Number = normalsubobj.Groups["index"].Value.ToString();
-                eds.SubNumber = normalsubobj.Groups["subindex"].Value.ToString();
-                eds.ParameterName = normalsubobj.Groups["name"].Value.ToString();
-                eds.ObjectType = normalsubobj.Groups["objtype"].Value.ToString();
-                eds.DataType = normalsubobj.Groups["datatype"].Value.ToString();
-                eds.AccessType = normalsubobj.Groups["accesstype"].Value.ToString();
-                eds.DefaultValue = normalsubobj.Groups["defaultvalue"].Value.ToString();
-                eds.PDOMapping = normalsubobj.Groups["pdomapping"].Value.ToString();
-                eds.objFlags = normalsubobj.Groups["objflags"].Value.ToString();
+                eds.Number = normalsubobj.Groups["index"].Value;
+                eds.SubNumber = normalsubobj.Groups["subindex"].Value;
+                eds.ParameterName = normalsubobj.Groups["name"].Value;
+                eds.ObjectType = normalsubobj.Groups["objtype"].Value;
+                eds.DataType = normalsubobj.Groups["datatype"].Value;
+                eds.AccessType = normalsubobj.Groups["accesstype"].Value;
+                eds.DefaultValue = normalsubobj.Groups["defaultvalue"].Value;
+                eds.PDOMapping = normalsubobj.Groups["pdomapping"].Value;
+                eds.objFlags = normalsubobj.Groups["objflags"].Value;
                 CanObjectEDS tmpObjEds = array_EDS[array_EDS.Count - 1];
                 tmpObjEds.sub.Add(eds);
                 // The struct is copied out of the list, but sub is a reference, so the Add already
