@@ -73,7 +73,7 @@ namespace TorsaVo
         // read_inverter_data
         public void read_inverter_data(byte selectID)
         {
-            CanOpen.Sdo GetSdo = new CanOpen.Sdo();
+            CanOpen.Sdo sdo = new CanOpen.Sdo();
             try
             {
                 // timeout
@@ -85,11 +85,11 @@ namespace TorsaVo
                 // not.
                 if (global_var.setting_blnSDODomainBlockCommunication)
                 {
-                    inverterDataString = GetSdo.read_SDO_domain(true, CanOpen.DataTypes.domain, "0x1F50", "0x06", sdo_timeout, selectID, inverterDataStructureSize);//DCD_IDX_NODE_STATE
+                    inverterDataString = sdo.read_SDO_domain(true, CanOpen.DataTypes.domain, "0x1F50", "0x06", sdo_timeout, selectID, inverterDataStructureSize);//DCD_IDX_NODE_STATE
                 }
                 else
                 {
-                    inverterDataString = GetSdo.read_SDO_domain(false, CanOpen.DataTypes.domain, "0x1F50", "0x06", sdo_timeout, selectID, inverterDataStructureSize);//DCD_IDX_NODE_STATE
+                    inverterDataString = sdo.read_SDO_domain(false, CanOpen.DataTypes.domain, "0x1F50", "0x06", sdo_timeout, selectID, inverterDataStructureSize);//DCD_IDX_NODE_STATE
                 }
                 // The success check relies on the status that the SDO read leaves in
                 // CANopen_define.sdo_read_return_value, not on the string it returns.
