@@ -345,17 +345,25 @@ namespace TorsaVo
         {
             try
             {
-                // This reads object 0x2000 at the given subindex as a u32. On a little-endian host
-                // BitConverter puts the most significant byte at index 3, and that byte is printed
-                // first. The value 0x01020304 becomes "V 01.02.03-04".
-                byte[] versionBytes = BitConverter.GetBytes(uint.Parse(sdo.read_sdo(DataTypes.u32, "0x2000", subindex_hex, read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0)));
-                return string.Format("V {0:00}.{1:00}.{2:00}-{3:00}", versionBytes[3], versionBytes[2], versionBytes[1], versionBytes[0]);
+                // This reads object 0x2000 at the given subindex as a u32.
+                return funVersionString(uint.Parse(sdo.read_sdo(DataTypes.u32, "0x2000", subindex_hex, read_timeout, mainWindow_define.globalNodeIDforUploadFW, 0)));
             }
             catch (Exception)
             {
                 module_state.numberOfBMS = 0;
                 return "Not converted";
             }
+        }
+
+        /// <summary>
+        /// The text of a unit's version word: on a little-endian host BitConverter puts the most
+        /// significant byte at index 3, and that byte is printed first. The value 0x01020304
+        /// becomes "V 01.02.03-04", the form of the file version, so the two compare as strings.
+        /// </summary>
+        internal static string funVersionString(uint uintVersion)
+        {
+            byte[] versionBytes = BitConverter.GetBytes(uintVersion);
+            return string.Format("V {0:00}.{1:00}.{2:00}-{3:00}", versionBytes[3], versionBytes[2], versionBytes[1], versionBytes[0]);
         }
 
  
@@ -437,7 +445,7 @@ namespace TorsaVo
             // The firmware file carries its version in the four bytes just before its last four.
             // The byte at length-5 is the most significant. For file bytes [length-5]=1,
             // [length-6]=2, [length-7]=3, [length-8]=4 this gives "V 01.02.03-04".
-            // The format string matches ReadVersionString, so a file version and a unit version
+            // The format string matches funVersionString, so a file version and a unit version
             // that are equal produce identical strings, and the plain string comparisons below
             // work.
             BootloaderVersion = string.Format("V {0:00}.{1:00}.{2:00}-{3:00}", updateFW_variables.filearray[length - 5], updateFW_variables.filearray[length - 6], updateFW_variables.filearray[length - 7], updateFW_variables.filearray[length - 8]);

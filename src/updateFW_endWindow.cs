@@ -29,7 +29,7 @@ namespace TorsaVo
 
                 labEndWindow_value_01.Text = updateFW_variables.ElectronicFWVersion;
                 labEndWindow_value_02.Text = updateFW_variables.strUpdateFW_FileVersion;
-                labEndWindow_value_03.Text = funVersionString(updateFW_variables.uint31GlobalData_FWversion_after_uploadFW);
+                labEndWindow_value_03.Text = TorsaVo.Update.funVersionString(updateFW_variables.uint31GlobalData_FWversion_after_uploadFW);
                 // The captured counter holds the failed runs; a good run adds the last one.
                 labEndWindow_value_04.Text = (updateFW_variables.updateFW_wrong_counter_endWindow + (blnUpdateOK ? 1 : 0)).ToString();
                 labEndWindow_value_05.Text = updateFW_variables.strDurationUpdateFW + " sec";
@@ -49,16 +49,6 @@ namespace TorsaVo
             {
                 writeFile.funWriteFile_APP_LOG(logs_errors.LOG_ERROR, logs_errors.LogInfo_Module_UpdateFW, logs_errors.LogError_UpdateFW_Update, 1, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.ToString());
             }
-        }
-
-        /// <summary>
-        /// The same text as Update.ReadVersionString, so 0x01020304 becomes "V 01.02.03-04" and
-        /// compares directly with the file version.
-        /// </summary>
-        private string funVersionString(uint uintVersion)
-        {
-            byte[] versionBytes = BitConverter.GetBytes(uintVersion);
-            return string.Format("V {0:00}.{1:00}.{2:00}-{3:00}", versionBytes[3], versionBytes[2], versionBytes[1], versionBytes[0]);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
