@@ -169,8 +169,7 @@ namespace TorsaVo
         /// </summary>
         private void funTimerUpdateFW()
         {
-            if (CANopen_define.blnUpdateFWreguest && !module_state.blnFWupdate && !global_var.blnTimeCycleRun
-                && !global_var.boolCANbusSynhro_downloadRun && !global_var.boolCANbusSynhro_runDownloadError)
+            if (CANopen_define.blnUpdateFWreguest && !module_state.blnFWupdate && !funDownloadRuns())
             {
                 CANopen_define.blnUpdateFWreguest = false;
                 module_state.blnFWupdate = true;
@@ -332,6 +331,14 @@ namespace TorsaVo
 
         #region funServiceBMSrequests
         /// <summary>
+        /// A diagnosis cycle, a parameter download or a saved-error download is running.
+        /// </summary>
+        private bool funDownloadRuns()
+        {
+            return global_var.blnTimeCycleRun || global_var.boolCANbusSynhro_downloadRun || global_var.boolCANbusSynhro_runDownloadError;
+        }
+
+        /// <summary>
         /// Starts the download a BMS window asked for, when the bus is free: the saved-error
         /// protocol, else all parameters. The BMS window frees the bus when it has shown the result.
         /// </summary>
@@ -346,8 +353,7 @@ namespace TorsaVo
                 CANopen_define.blnCANopen_busy = false;
             }
 
-            if (CANopen_define.blnCANopen_busy || global_var.blnTimeCycleRun
-                || global_var.boolCANbusSynhro_downloadRun || global_var.boolCANbusSynhro_runDownloadError)
+            if (CANopen_define.blnCANopen_busy || funDownloadRuns())
                 return;
 
             if (global_var.blnErrorDownloadReguest)
@@ -381,8 +387,7 @@ namespace TorsaVo
                 return;
             if (!module_state.blnFirstDownload && intCycleTicks < global_var.setting_intUpadeteTime * 10)
                 return;
-            if (CANopen_define.blnCANopen_busy || global_var.blnTimeCycleRun
-                || global_var.boolCANbusSynhro_downloadRun || global_var.boolCANbusSynhro_runDownloadError)
+            if (CANopen_define.blnCANopen_busy || funDownloadRuns())
                 return;
 
             intCycleTicks = 0;
